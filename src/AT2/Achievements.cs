@@ -1,0 +1,30 @@
+using UnityEngine;
+using QuateNix;
+
+namespace AT2
+{
+    public class Achievements : MonoBehaviour
+    {
+        public static void TriggerAchievement(string achievement)
+        {
+            bool steam = Manager.instance.steamBuild;
+            
+            if (steam)
+            {
+#if STEAM_BUILD
+                if (!SteamManager.Initialized) { return; }
+
+                Steamworks.SteamUserStats.SetAchievement(achievement);
+                Steamworks.SteamUserStats.StoreStats();
+#endif
+            }
+        }
+
+        public static void ResetAllStats()
+        {
+#if STEAM_BUILD
+        Steamworks.SteamUserStats.ResetAllStats(true);
+#endif
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so the component has no runtime effect.
+/// </summary>
+public class TutorialScreen : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}
