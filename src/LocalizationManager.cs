@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -44,6 +45,30 @@ public class LocalizationManager : MonoBehaviour
     {
         // Only stores the choice; localizedText is not reloaded here.
         PlayerPrefs.SetString("language", newLanguage);
+    }
+
+    /// <summary>
+    /// Reads each pack's Localization/language.json, for the language kept in PlayerPrefs; a later
+    /// pack's key replaces an earlier one.
+    /// </summary>
+    public void LoadLocalizedText(List<string> packs)
+    {
+        localizedText = new Dictionary<string, string>();
+        string language = PlayerPrefs.GetString("language");
+        foreach (string pack in packs)
+        {
+            string path = Application.streamingAssetsPath + "/Packs/" + pack + "/Localization/" + language + ".json";
+            if (File.Exists(path))
+            {
+                LocalizationData loadedData = new LocalizationData();
+                JsonUtility.FromJsonOverwrite(File.ReadAllText(path), loadedData);
+                foreach (LocalizationItem item in loadedData.items)
+                {
+                    localizedText[item.key] = item.value;
+                }
+            }
+        }
+        isReady = true;
     }
 
     public string GetText(string key)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ATEvents;
 using AT2;
 using QuateNix;
 

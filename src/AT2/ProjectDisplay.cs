@@ -111,7 +111,7 @@ namespace AT2
       actorSelectionObject.SetActive(true);
     }
 
-    public void AddActorToRole(int actorIndex, int roleIndex, double salaryMultiplier, double residuals)
+    public void AddActorToRole(int actorIndex, int roleIndex, double salaryMultiplier = 0.5, double residuals = 0)
     {
       RoleController.AddActorToAudition(actorIndex, roleIndex, salaryMultiplier, residuals);
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ATEvents;
 using QuateNix;
 
 namespace AT2

@@ -32,7 +32,7 @@ namespace AT2
             // baseSalary is the maximum. The slider value is the fraction of it that is offered.
             baseSalary = Formulas.StarsToMaxSalary(actorIndex, roleIndex);
                         
-            salarySlider.maxValue = PlayerData.instance.playerAgent.maxSalary;
+            salarySlider.maxValue = (float)PlayerData.instance.playerAgent.maxSalary;
             // The default offer is 60% of the maximum.
             salarySlider.value = 0.6f;
             residualsSlider.value = 0f;

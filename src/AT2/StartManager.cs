@@ -1,4 +1,3 @@
-using QuateNix.NotificationSystem;
 using System.Collections.Generic;
 using UnityEngine;
 using QuateNix;
@@ -10,7 +9,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Analytics = UnityEngine.Analytics.Analytics;
 using UnityEngine.SceneManagement;
-using Modding;
 
 namespace AT2
 {

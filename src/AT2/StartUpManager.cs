@@ -26,7 +26,7 @@ namespace AT2
 
                 // Runs after PlayerData.instance is set so the loaded data is filled into the
                 // current profile.
-                DataLoader.LoadAllData();
+                DataLoader.LoadAllData(true);
 
                 Manager.instance.GetComponent<CustomImageLoader>().LoadImagesCustomAvatars();
 
@@ -40,7 +40,7 @@ namespace AT2
                 PlayerData.instance = playerData;
                 Debug.Log("CREATING NEW GAME");
 
-                DataLoader.LoadAllData();
+                DataLoader.LoadAllData(true);
 
                 // Find city and get the starting star value of the city
                 City city = DataFinder.FindCity(PlayerData.instance.cityID);
