@@ -74,8 +74,8 @@ namespace AT2
         }
 
         /// <summary>
-        /// Shows cost and description for one slot; the position indexes both the tree lists and
-        /// the cost formula.
+        /// Shows title, cost and description for one slot; the position indexes both the tree
+        /// lists and the cost formula.
         /// </summary>
         public void OpenConfirmation(string tree, int position)
         {
@@ -83,32 +83,39 @@ namespace AT2
             selectedPosition = position;
 
             List<string> treeDescriptions = new List<string>();
+            List<string> treeTitles = new List<string>();
 
             // An unknown tree name leaves the list empty, so the indexing below throws.
             switch(tree)
             {
                 case "booking":
                     treeDescriptions = PlayerData.instance.skillTree.bookingDescriptions;
+                    treeTitles = PlayerData.instance.skillTree.bookingTitles;
                 break;
 
                 case "management":
                     treeDescriptions = PlayerData.instance.skillTree.managementDescriptions;
+                    treeTitles = PlayerData.instance.skillTree.managementTitles;
                 break;
 
                 case "negotiation":
                     treeDescriptions = PlayerData.instance.skillTree.negotiationDescriptions;
+                    treeTitles = PlayerData.instance.skillTree.negotiationTitles;
                 break;
 
                 case "charisma":
                     treeDescriptions = PlayerData.instance.skillTree.charismaDescriptions;
+                    treeTitles = PlayerData.instance.skillTree.charismaTitles;
                 break;
 
                 case "scouting":
                     treeDescriptions = PlayerData.instance.skillTree.scoutingDescriptions;
+                    treeTitles = PlayerData.instance.skillTree.scoutingTitles;
                 break;
             }
             
             // Show stuff
+            skillTitle.text = Loc.Key(treeTitles[position]);
             skillDescription.text = Loc.Key(treeDescriptions[position]);
             confirmationButtonText.text = " -" + Formulas.ShowCurrency(Formulas.AgentSkillCashCost(position));
 
