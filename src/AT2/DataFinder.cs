@@ -179,6 +179,7 @@ namespace AT2
 			PlayerData.instance.actors.Add(actor);
 			Actor source = DataManager.dataContainer.customActors.Find(x => x.id == id);
 			
+			actor.pack = source.pack;
 			actor.cultureID = source.cultureID;
 			actor.countryID = source.countryID;
 			actor.firstName = source.firstName;
@@ -246,6 +247,7 @@ namespace AT2
 			PlayerData.instance.directors.Add(director);
 			Director source = DataManager.dataContainer.customDirectors.Find(x => x.id == id);
 			
+			director.pack = source.pack;
 			director.cultureID = source.cultureID;
 			director.countryID = source.countryID;
 			director.firstName = source.firstName;
