@@ -64,10 +64,9 @@ namespace AT2
             // Delete objects
             foreach (GameObject obj in objectsToDelete)
             {
-                // The list is not cleared here, so destroyed entries stay in it and are visited
-                // again on the next call.
                 Destroy(obj.gameObject);
             }
+            objectsToDelete.Clear();
 
             // Studios auditioning test
             foreach (Studio s in PlayerData.instance.studios)
