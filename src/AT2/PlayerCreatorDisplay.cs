@@ -560,7 +560,7 @@ namespace AT2
         {
             bool isDone = false;
 
-            if (playerData.playerAgent.agencyName != "" && playerData.playerAgent.firstName != "" && playerData.playerAgent.lastName != "" && playerData.playerAgent.gender != "" && playerData.playerAgent.avatar != null && playerData.cityID != "")
+            if (playerData.playerAgent.agencyName != "" && playerData.playerAgent.firstName != "" && playerData.playerAgent.lastName != "" && playerData.playerAgent.gender != "" && playerData.playerAgent.avatar != null && !string.IsNullOrEmpty(playerData.cityID))
             {
                 isDone = true;
             }
