@@ -51,6 +51,7 @@ public class SaveDisplay : MonoBehaviour
 
                 avatar.DisplayAvatar(playerSummary.avatar, 70);
                 fullName.text = playerSummary.fullName;
+                city.text = Loc.Key(DataFinder.FindCity(playerSummary.city).title);
 
                 empty.SetActive(false);
                 delete.SetActive(true);
