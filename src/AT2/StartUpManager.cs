@@ -17,7 +17,7 @@ namespace AT2
 
             if (playerData == null) // Loading an existing game
             {
-                WindowManager.instance.loadingScreen.UpdateDisplay("ui_loadingsavedgame", 10);
+                WindowManager.instance.loadingScreen.UpdateDisplay(Loc.Key("ui_loadingsavedgame"), 10);
 
                 // Replaces the whole session state, so everything below reads from the loaded
                 // profile.
@@ -72,7 +72,7 @@ namespace AT2
                 PlayerData.instance.skillTree = DataFinder.CopySkillTree(city.skillTree);
 
                 // Adding agent custom actors
-                WindowManager.instance.loadingScreen.UpdateDisplay("ui_loadingcustomactors", 30);
+                WindowManager.instance.loadingScreen.UpdateDisplay(Loc.Key("ui_loadingcustomactors"), 30);
                 foreach (Actor actor in DataManager.dataContainer.customActors)
                 {
                     if (actor.countryID == PlayerData.instance.countryID)
@@ -82,7 +82,7 @@ namespace AT2
                 }
 
                 // Creating extra actors
-                WindowManager.instance.loadingScreen.UpdateDisplay("ui_generatingactors", 40);
+                WindowManager.instance.loadingScreen.UpdateDisplay(Loc.Key("ui_generatingactors"), 40);
                 int qtyActors = 5;
 
                 // Star tiers run 1 to 5, stored as 10 to 50; each allowed tier gets qtyActors
@@ -100,7 +100,7 @@ namespace AT2
                 }
 
                 // Adding agent custom directors
-                WindowManager.instance.loadingScreen.UpdateDisplay("ui_loadingcustomdirectors", 50);
+                WindowManager.instance.loadingScreen.UpdateDisplay(Loc.Key("ui_loadingcustomdirectors"), 50);
                 foreach (Director director in DataManager.dataContainer.customDirectors)
                 {
                     if (director.countryID == PlayerData.instance.countryID)
@@ -110,7 +110,7 @@ namespace AT2
                 }
 
                 // Creating extra directors
-                WindowManager.instance.loadingScreen.UpdateDisplay("ui_generatingdirectors", 60);
+                WindowManager.instance.loadingScreen.UpdateDisplay(Loc.Key("ui_generatingdirectors"), 60);
                 int qtyDirectors = 3;
 
                 for (int stars = 1; stars < 6; stars++)
@@ -126,7 +126,7 @@ namespace AT2
                 }
 
                 // Adding agent custom studios
-                WindowManager.instance.loadingScreen.UpdateDisplay("ui_loadingcustomstudios", 70);
+                WindowManager.instance.loadingScreen.UpdateDisplay(Loc.Key("ui_loadingcustomstudios"), 70);
                 foreach (Studio studio in DataManager.dataContainer.customStudios)
                 {
                     if (studio.cityID == PlayerData.instance.cityID)
@@ -136,7 +136,7 @@ namespace AT2
                 }
 
                 // Creating Extra Studios
-                WindowManager.instance.loadingScreen.UpdateDisplay("ui_generatingstudios", 80);
+                WindowManager.instance.loadingScreen.UpdateDisplay(Loc.Key("ui_generatingstudios"), 80);
                 int qtyStudios = 3;
 
                 // Studios are made per format, so two formats at maxStars 50 give 2 × 5 × 3 = 30
