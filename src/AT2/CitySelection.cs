@@ -71,7 +71,7 @@ namespace AT2
             foreach (string format in city.studioFormats) {
                 formats.text += Loc.Key("for_" + format) + "   ";
             }
-            favgenre.text = city.favGenre;
+            favgenre.text = Loc.Key("genre_" + city.favGenre);
 
             citySheet.SetActive(true);
             // SelectCity passes the last city opened here.
