@@ -681,18 +681,16 @@ public class StudioGenerator
             switch (r)
             {
                 case 0:
-                    // The upper bound firsts.Length - 1 is exclusive, so the last entry of firsts
-                    // can never be picked here; any key appended to the end of the array stays
-                    // unused unless this bound changes.
-                    title += LocalizationManager.instance.GetText(firsts[UnityEngine.Random.Range(0, firsts.Length - 1)]);
+                    // The upper bound firsts.Length is exclusive, so every entry of firsts can be
+                    // picked, the last one included.
+                    title += LocalizationManager.instance.GetText(firsts[UnityEngine.Random.Range(0, firsts.Length)]);
                     break;
                 case 1:
-                    // Same exclusive bound as above: the last entry of seconds is never chosen,
-                    // and with one entry the range would be (0, 0), which Unity returns as 0.
-                    title += LocalizationManager.instance.GetText(seconds[UnityEngine.Random.Range(0, seconds.Length - 1)]);
+                    // Same exclusive bound as above: every entry of seconds can be chosen.
+                    title += LocalizationManager.instance.GetText(seconds[UnityEngine.Random.Range(0, seconds.Length)]);
                     break;
                 case 2:
-                    title += LocalizationManager.instance.GetText(firsts[UnityEngine.Random.Range(0, firsts.Length - 1)]) + " " + LocalizationManager.instance.GetText(seconds[UnityEngine.Random.Range(0, seconds.Length - 1)]);
+                    title += LocalizationManager.instance.GetText(firsts[UnityEngine.Random.Range(0, firsts.Length)]) + " " + LocalizationManager.instance.GetText(seconds[UnityEngine.Random.Range(0, seconds.Length)]);
                     break;
             }
 
