@@ -73,7 +73,7 @@ namespace QuateNix {
                 // Men over 50 lose their hair (index 0) half the time.
                 if(Random.Range(0, 100) < 50){ newAvatar.hairIndex = 0; }
             }
-            if(age > 60 && newAvatar.gender == "female" && Random.Range(0, 100) < 50){
+            else if(age > 60 && newAvatar.gender == "female" && Random.Range(0, 100) < 50){
                 newAvatar.hairColorIndex = 1;
             } else {
                 newAvatar.hairColorIndex = Random.Range(2, AvatarData.instance.hairColors.Count);
