@@ -122,15 +122,14 @@ namespace AT2
         }
 
         /// <summary>
-        /// This loop keeps drawing until it finds a living director, and the draw can pick the
-        /// original director itself.
+        /// This loop keeps drawing until it finds a living director other than the original.
         /// </summary>
         public static int AddBestFriendDirector(int originalIndex, int bestFriend = -1)
         {
-            if (bestFriend == -1 && PlayerData.instance.directors.Count > 0)
+            if (bestFriend == -1 && PlayerData.instance.directors.Count > 1)
             {
                 Director director = PlayerData.instance.directors[UnityEngine.Random.Range(0, PlayerData.instance.directors.Count)];
-                while (director.alive == false)
+                while (director.alive == false || director.index == originalIndex)
                 {
                     director = PlayerData.instance.directors[UnityEngine.Random.Range(0, PlayerData.instance.directors.Count)];
                 }

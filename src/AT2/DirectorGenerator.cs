@@ -104,8 +104,8 @@ namespace AT2
             newDirector.favGenre = genreID;
             // This overwrites the opinion of 50 set above with a value from 40 to 59.
             newDirector.opinion = Random.Range(40, 60);
-            // The best friends are set last, after the director is in the list, so the director
-            // can pick itself as best friend director.
+            // The best friends are set last, after the director is in the list; the director
+            // cannot pick itself as best friend director.
             DirectorController.AddBestFriendActor(newDirector.index);
             DirectorController.AddBestFriendDirector(newDirector.index);
 
