@@ -212,6 +212,7 @@ namespace AT2
 			actor.talentPotential = source.talentPotential;
 			actor.attitude = source.attitude;
 			actor.attitudePotential = source.attitudePotential;
+			actor.genres.Clear();
 			foreach (int genre in source.genres)
 			{
 				actor.genres.Add(genre);
