@@ -204,7 +204,7 @@ namespace AT2
         {
             int salary = 0;
 
-            int starExact = Formulas.FansToExactStars(PlayerData.instance.actors[actorIndex].stars);
+            int starExact = Formulas.FansToExactStars(PlayerData.instance.actors[actorIndex].fans);
             Role role = PlayerData.instance.roles[roleIndex];
             Project project = PlayerData.instance.projects[role.projectIndex];
             Format format = DataFinder.FindFormat(project.format);
