@@ -38,7 +38,8 @@ public class GigIconDisplay : MonoBehaviour {
             descriptionText +="<b><color=#55B56D>"+ QuateNix.Loc.Key("ui_fans")+"+</color></b>\n";
         }else if(gig.fans<0){
             descriptionText +="<b><color=#FF615E>"+ QuateNix.Loc.Key("ui_fans")+"-</color></b>\n";
-        }else if(gig.opinion>0){
+        }
+        if(gig.opinion>0){
             descriptionText +="<b><color=#55B56D>"+ QuateNix.Loc.Key("ui_opinion")+"+</color></b>\n";
         }else if(gig.opinion<0){
             descriptionText +="<b><color=#FF615E>"+ QuateNix.Loc.Key("ui_opinion")+"-</color></b>\n";
