@@ -53,7 +53,7 @@ namespace AT2
             float salaryReduction = 1 - (salarySlider.value - 0.5f);
 
             // An AuditionChances of 0.7 at slider 0.6 gives floor(63.0) = 63%.
-            int chances = Mathf.FloorToInt(Formulas.AuditionChances(actor.index, role.index) * 100f * salaryReduction);
+            int chances = Formulas.NoMoreNoLess(Mathf.FloorToInt(Formulas.AuditionChances(actor.index, role.index) * 100f * salaryReduction), 0, 100);
             statusText.text = chances + "%";
             
             double percentage = chances * 0.01f;
