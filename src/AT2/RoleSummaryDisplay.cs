@@ -27,7 +27,10 @@ namespace AT2
 
             roleName.text = Loc.Key(role.firstName);
             roleType.text = Loc.Key("ui_" + role.roleType);
-            actorIcon.UpdateDisplay(role.actorIndex);
+            actorIcon.gameObject.SetActive(role.actorIndex != -1);
+            if (role.actorIndex != -1) {
+                actorIcon.UpdateDisplay(role.actorIndex);
+            }
 
             // After release it shows the performance stars and an award icon if any award was won.
             if (project.released) {
