@@ -165,6 +165,8 @@ namespace AT2
 			lock2.SetActive(myStars <= 0);
 			lock3.SetActive(myStars <= 0);
 			lock4.SetActive(actor.stars < 0);
+			// The remove button shows only for actors already in the contact list.
+			removeContactButton.SetActive(PlayerData.instance.ContactActorExists(actor.index));
 
 			messageObject.SetActive(false);
 			// Only the oldest queued message is shown; messages and messagesEmojis must stay in
