@@ -98,6 +98,10 @@ public static class GameScene
         {
             windows.festivalDisplay.nominees.Add(Child<NomineeDisplay>(windows.festivalDisplay.gameObject, "nominee " + i));
         }
+        // The contract's weeks slider range, which the scene sets (the code sets only the
+        // commission's maximum); 100 weeks is the offer the contract opens with.
+        windows.contractSheet.expiresSlider.minValue = 1;
+        windows.contractSheet.expiresSlider.maxValue = 100;
         AgentSkillDisplay skills = windows.agentSkillsSheet;
         int skillCount = packs.skillTrees.Select(t => t.bookingTitles.Count).DefaultIfEmpty(0).Max();
         AddSkillIcons(skills.booking, skills, "booking", skillCount);
