@@ -89,9 +89,10 @@ public static class Commands
     }
 
     /// <summary>
-    /// The active objects' texts, input fields, slider values and what is not interactable, under
-    /// their script components ("== Type#n (object)"); "shown:" names the active empty objects and
-    /// buttons below (panels, markers), prefabs aside.
+    /// The active objects' texts, input fields, slider values, resized images and what is not
+    /// interactable or is highlighted, under their script components ("== Type#n (object)");
+    /// "shown:" names the active empty objects and buttons below (panels, markers), prefabs aside
+    /// (not their copies).
     /// </summary>
     public static string Screen()
     {
@@ -102,6 +103,12 @@ public static class Commands
             screen.Append(Block(root, "", "", counts));
         }
         return screen.ToString();
+    }
+
+    /// <summary>A prefab itself, held in a field of its parent's component, rather than a copy of it.</summary>
+    static bool IsTemplate(GameObject obj)
+    {
+        return obj.transform.parent.gameObject.GetComponents<Component>().Any(c => c.GetType().GetField(obj.name)?.GetValue(c) as GameObject == obj);
     }
 
     static string Block(GameObject obj, string indent, string path, Dictionary<Type, int> counts)
@@ -132,9 +139,17 @@ public static class Commands
             {
                 lines.Add(path + obj.name + " [slider]: " + slider.value.ToString(CultureInfo.InvariantCulture));
             }
+            else if (component is Image image && image.transform.localScale.x != 1f)
+            {
+                lines.Add(path + obj.name + " [size]: " + image.transform.localScale.x.ToString("0.##", CultureInfo.InvariantCulture));
+            }
             if (component is Selectable selectable && !selectable.interactable)
             {
                 lines.Add(path + obj.name + " (not interactable)");
+            }
+            if (component is QuateNix.SelectedHighlight highlight && highlight.highlighted)
+            {
+                lines.Add(path + obj.name + " (highlighted)");
             }
         }
         string inner = headers.Count > 0 ? indent + "   " : indent;
@@ -144,7 +159,7 @@ public static class Commands
         foreach (Transform child in obj.transform)
         {
             string block = Block(child.gameObject, inner, childPath, counts);
-            if (block == "" && child.gameObject.activeSelf && child.childCount == 0 && !child.name.EndsWith("Prefab") && child.gameObject.GetComponents<Component>().All(c => c is Transform || c is Button))
+            if (block == "" && child.gameObject.activeSelf && child.childCount == 0 && !(child.name.EndsWith("Prefab") && IsTemplate(child.gameObject)) && child.gameObject.GetComponents<Component>().All(c => c is Transform || c is Button))
             {
                 shown.Add(childPath + child.name);
             }
