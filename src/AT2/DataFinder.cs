@@ -155,6 +155,7 @@ namespace AT2
 			gathering.description = source.description;
 			gathering.imageIndex = source.imageIndex;
 			gathering.costMultiplier = source.costMultiplier;
+			gathering.entryFee = source.entryFee;
 			gathering.minStars = source.minStars;
 			gathering.maxStars = source.maxStars;
 			gathering.hostType = source.hostType;
