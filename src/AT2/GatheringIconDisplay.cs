@@ -97,12 +97,13 @@ namespace AT2
         }
 
         /// <summary>
-        /// Takes the fee from the player's cash without any balance check, then opens the gathering
-        /// and redraws the card. Once paid is set elsewhere, the redraw shows the open button.
+        /// Takes the fee from the player's cash without any balance check and marks the gathering
+        /// paid, then opens the gathering and redraws the card, which now shows the open button.
         /// </summary>
         public void PayGathering()
         {
             PlayerData.instance.cash -= gathering.entryFee;
+            gathering.paid = true;
             WindowManager.instance.hud.UpdateDisplay();
             this.OpenGathering();
             this.UpdateDisplay(gathering);
