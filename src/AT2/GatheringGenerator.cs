@@ -128,6 +128,7 @@ namespace AT2
             Gathering newGatheringCopy = DataFinder.CopyGathering(id);
             newGatheringCopy.hostType = hostType;
             newGatheringCopy.hostIndex = hostIndex;
+            newGatheringCopy.stars = starsC;
             int randomActors = newGatheringCopy.randomActors;
 
             // There is a 60% chance the host's best friend fills one actor slot. This pick skips
