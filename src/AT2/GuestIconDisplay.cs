@@ -14,8 +14,8 @@ public class GuestIconDisplay : MonoBehaviour {
     public void Open(Guest newGuest, Gathering newGathering){
         guest = newGuest;
         gathering = newGathering;
-        UpdateDisplay();
         gameObject.SetActive(true);
+        UpdateDisplay();
     }
     public void UpdateDisplay(){
         // The chat button shows only while this guest is unused and the gathering still has chats
