@@ -8,7 +8,7 @@ namespace AT2{
 	public class DilemmaDisplay : MonoBehaviour {
 		/// <summary>
 		/// These names persist between dilemmas. UpdateDisplay overwrites one only when its target
-		/// type is actor, director or studio.
+		/// type is actor, director or studio, or target 2's "same" (target 1's name).
 		/// </summary>
 		private string target1Name = "";
 		private string target2Name = "";
@@ -125,6 +125,8 @@ namespace AT2{
 				target2Name = s.title;
 				studio2.UpdateDisplay(s.index);
 				studio2.gameObject.SetActive(true);
+			}else if(dilemma.target2Type == "same"){
+				target2Name = target1Name;
 			}
 
 			// Names are yellow on buttons, bold in the title and description, and purple in
