@@ -8,7 +8,7 @@ namespace AT2{
 	public class DilemmaDisplay : MonoBehaviour {
 		/// <summary>
 		/// These names persist between dilemmas. UpdateDisplay overwrites one only when its target
-		/// type is actor, director or studio, or target 2's "same" (target 1's name).
+		/// type is actor, director or studio; target 2 of type "same" takes target 1's name.
 		/// </summary>
 		private string target1Name = "";
 		private string target2Name = "";
