@@ -202,7 +202,7 @@ namespace AT2
 			// leaves the agency.
 			if (actor.stars > city.maxStars)
 			{
-				NewsController.AddNewsItem("news_actorquitstars","news_actorquitstars_des","actor",false).actorTarget = actorIndex;
+				NewsController.AddNewsItem("news_actorquitstars","news_actorquitstars_des","actors",false).actorTarget = actorIndex;
 				actor.away = "relocated";
 				ActorQuits(actor.index);
 			}

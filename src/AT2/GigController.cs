@@ -88,7 +88,7 @@ namespace AT2
                     MessageController.AddMessage(actor.index, "mes_gigneutral" + replicaRandomizer.ToString(), "smiling", "", "");
                 }
 
-                NewsItem theNews = NewsController.AddNewsItem("news_gigcompleted", "news_gigcompleted_des", "actor",false);
+                NewsItem theNews = NewsController.AddNewsItem("news_gigcompleted", "news_gigcompleted_des", "actors",false);
                 theNews.actorTarget = actor.index;
                 theNews.cash = Formulas.ShowCurrency(newCash);
                 theNews.fans = newFans.ToString("n0");

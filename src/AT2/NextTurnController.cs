@@ -30,10 +30,10 @@ namespace AT2{
                 // A contract reaching exactly 0 ends now; values 1 and 2 give a renegotiation
                 // warning each week.
                 if (actor.expires == 0) {
-                    NewsController.AddNewsItem("news_contractexpired", "news_contractexpired_des","actor").actorTarget = actor.index;
+                    NewsController.AddNewsItem("news_contractexpired", "news_contractexpired_des","actors").actorTarget = actor.index;
                     ActorController.ActorQuits(actor.index);
                 } else if (actor.expires<weeksBeforeRenego) {
-                    NewsController.AddNewsItem("news_contractexpiressoon", "news_contractexpiressoon_des", "actor").actorTarget = actor.index;
+                    NewsController.AddNewsItem("news_contractexpiressoon", "news_contractexpiressoon_des", "actors").actorTarget = actor.index;
                     // Opinion above 66 gives the friendly message, 34 to 66 neutral, 33 or less
                     // angry.
                     if (actor.opinion > 66) { //happy conte1xt

@@ -262,7 +262,7 @@ namespace AT2
 
           int fans = Formulas.CalculateFans(roleIndex);
 
-          NewsItem newNews2 = NewsController.AddNewsItem("news_releasedactorproject", "news_releasedactorproject_des", "actor");
+          NewsItem newNews2 = NewsController.AddNewsItem("news_releasedactorproject", "news_releasedactorproject_des", "actors");
           newNews2.actorTarget = actor.index;
           newNews2.projectTarget = projectIndex;
           newNews2.stars = Formulas.StarsIntoText(role.performance);

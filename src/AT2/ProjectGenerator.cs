@@ -109,7 +109,7 @@ namespace AT2
       // News is only posted when the player has this director as a contact.
       if (PlayerData.instance.ContactDirectorExists(directorIndex))
       {
-        NewsItem newNews = NewsController.AddNewsItem("news_newdirectorproject", "news_newdirectorproject_des", "director");
+        NewsItem newNews = NewsController.AddNewsItem("news_newdirectorproject", "news_newdirectorproject_des", "directors");
         newNews.directorTarget = directorIndex;
         newNews.studioTarget = studioIndex;
         newNews.projectTarget = newProject.index;

@@ -65,7 +65,7 @@ namespace AT2
                     if (actor.currentRole == -1 && actor.status != "auditioning" && actor.away == "") {
                         CreateCustomRole(project, actor);
                             
-                        NewsItem news = NewsController.AddNewsItem("news_customrole", "news_customrole_des", "director", false);    
+                        NewsItem news = NewsController.AddNewsItem("news_customrole", "news_customrole_des", "directors", false);    
                         news.directorTarget = director.index;
                         news.actorTarget = actor.index;
                         news.projectTarget = project.index;

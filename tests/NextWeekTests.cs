@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.Linq;
+using AT2;
+using Xunit;
+
+/// <summary>Next week (the weekly turn and its random dilemma) and the news it leaves.</summary>
+public class NextWeekTests
+{
+    /// <summary>One week as the player plays it: next week, then the first option of any dilemma.</summary>
+    static string Week()
+    {
+        string screen = GameRun.Do("NextTurnDisplay TriggerNextTurn");
+        if (WindowManager.instance.dilemmaSheet.gameObject.activeSelf)
+        {
+            GameRun.Do("DilemmaDisplay MakeChoice 1", "DilemmaDisplay ApprovePopup");
+        }
+        return screen;
+    }
+
+    /// <summary>A present actor who is neither hired nor busy.</summary>
+    static Actor FreeActor()
+    {
+        return PlayerData.instance.actors.First(a => !a.hired && !a.busy && a.away == "");
+    }
+
+    [Fact]
+    public void WeeksMoveTheDatePastTheYearAndEachDilemmaAppliesTheChosenOption()
+    {
+        GameRun.NewCareer();
+        UnityEngine.Random.InitState(10);
+
+        string screen = GameRun.Do("NextTurnDisplay TriggerNextTurn");
+        Assert.Contains("time: 2020 Jan W2", screen);
+        Assert.Contains("title: Shop Opening", screen);
+        int cash = PlayerData.instance.cash;
+        Assert.Contains("outcomeText: You smile for the local paper", GameRun.Do("DilemmaDisplay MakeChoice 1"));
+        Assert.Equal(cash + 100, PlayerData.instance.cash);
+        GameRun.Do("DilemmaDisplay ApprovePopup");
+        Assert.False(WindowManager.instance.dilemmaSheet.gameObject.activeSelf);
+
+        for (int week = 2; week < 48; week++)
+        {
+            Week();
+        }
+        Assert.Contains("time: 2020 Dec W4", Commands.Screen());
+        Assert.Contains("time: 2021 Jan W1", Week());
+    }
+
+    [Fact]
+    public void NewsFiltersEachKindWholeDeletesAnItemAndOpensItsTarget()
+    {
+        GameRun.NewCareer();
+        UnityEngine.Random.InitState(4);
+        PlayerData data = PlayerData.instance;
+        Actor actor = FreeActor();
+        ActorController.HireActor(actor.index, 15, 3);
+        data.calendar[data.currentWeek].birthdaysActors.Add(actor.index);
+        Director director = data.directors.First(d => d.alive && d.currentProjectIndex == -1);
+        DirectorController.AddContact(director.index, true);
+        director.opinion = 100;
+        data.calendar[data.currentWeek].birthdaysDirectors.Add(director.index);
+        GameRun.Do("NextTurnDisplay TriggerNextTurn");
+
+        string actors = GameRun.Do("NewsDisplay UpdateDisplay actors");
+        Assert.Contains("title: Birthday", actors);
+        Assert.Contains("title: Contract Ending", actors);
+        Assert.DoesNotContain("title: New Project", actors);
+        string directors = GameRun.Do("NewsDisplay UpdateDisplay directors");
+        Assert.Contains("title: Birthday", directors);
+        Assert.Contains("title: New Project", directors);
+
+        GameRun.Do("NewsDisplay Open", "NewsDisplay UpdateDisplay actors");
+        int count = data.news.Count;
+        Assert.DoesNotContain("title: Contract Ending", GameRun.Do("NewsItemDisplay#1 DeleteNewsItem"));
+        Assert.Equal(count - 1, data.news.Count);
+        GameRun.Do("NewsItemDisplay#0 OpenTarget");
+        Assert.True(WindowManager.instance.actorSheet.gameObject.activeSelf);
+    }
+}
