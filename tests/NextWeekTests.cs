@@ -76,4 +76,23 @@ public class NextWeekTests
         GameRun.Do("NewsItemDisplay#0 OpenTarget");
         Assert.True(WindowManager.instance.actorSheet.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void AProjectIsReleasedOnceNotEveryYear()
+    {
+        GameRun.NewCareer();
+        PlayerData data = PlayerData.instance;
+        Project project = ProjectGenerator.CreateNew(-1, -1, false);
+        foreach (int role in project.roles)
+        {
+            RoleController.AssignRandomActorToRole(role);
+        }
+        ProjectController.ConfirmProject(project.index);
+        data.currentWeek = project.releaseWeek;
+
+        Week();
+
+        Assert.True(project.released);
+        Assert.DoesNotContain(project.index, data.calendar[project.releaseWeek].release);
+    }
 }

@@ -56,6 +56,7 @@ namespace AT2 {
             foreach (int projectIndex in PlayerData.instance.calendar[week].release) {
                 TriggerRelease(projectIndex);
             }
+            PlayerData.instance.calendar[week].release.Clear();
         }
 
         public static void CheckTriggerFestivals(int week) {
