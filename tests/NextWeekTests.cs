@@ -95,4 +95,13 @@ public class NextWeekTests
         Assert.True(project.released);
         Assert.DoesNotContain(project.index, data.calendar[project.releaseWeek].release);
     }
+
+    [Theory]
+    [InlineData(45, 5, 2)]
+    [InlineData(47, 1, 0)]
+    [InlineData(40, 7, 47)]
+    public void WeeksFromNowWrapsByTheYearsFortyEightWeeks(int now, int weeks, int expected)
+    {
+        Assert.Equal(expected, Formulas.WeeksFromNow(now, weeks));
+    }
 }

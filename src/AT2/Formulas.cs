@@ -801,7 +801,7 @@ namespace AT2
         }
 
         /// <summary>
-        /// Wraps only once. Week 45 plus 5 gives 3, and adding 47 or more weeks is not wrapped
+        /// Wraps only once. Week 45 plus 5 gives 2, and a sum of 96 or more is not wrapped
         /// again.
         /// </summary>
         public static int WeeksFromNow(int currentWeek, int weeksToAdd)
@@ -810,7 +810,7 @@ namespace AT2
                 
             if(currentWeek + weeksToAdd > 47)
             {
-                targetWeek = targetWeek - 47;
+                targetWeek = targetWeek - 48;
             }
 
             return targetWeek;
