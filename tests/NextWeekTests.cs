@@ -104,4 +104,19 @@ public class NextWeekTests
     {
         Assert.Equal(expected, Formulas.WeeksFromNow(now, weeks));
     }
+
+    [Fact]
+    public void AnActorAwayForADrawnLengthComesBackOnItsWeek()
+    {
+        GameRun.NewCareer();
+        PlayerData data = PlayerData.instance;
+        Actor actor = FreeActor();
+        Actions.TriggerAllActions(new List<string> { "actor_away_hiding" }, actor.index);
+        Assert.Contains(actor.index, data.calendar[actor.awayReturnWeek].returnsActors);
+
+        data.currentWeek = actor.awayReturnWeek;
+        Week();
+
+        Assert.Equal("", actor.away);
+    }
 }

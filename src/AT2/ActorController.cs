@@ -430,8 +430,8 @@ namespace AT2
 		}
 
 		/// <summary>
-		/// A weeks value of -1 means a random length from 4 to 39 weeks, but in that branch no
-		/// calendar entry or return week is recorded. 1000 marks a permanent absence.
+		/// A weeks value of -1 means a random length from 4 to 39 weeks. 1000 marks a permanent
+		/// absence.
 		/// </summary>
 		public static int SetReturnDate(int actorIndex,int weeks = -1)
 		{
@@ -441,7 +441,7 @@ namespace AT2
 			{
 				weeks = UnityEngine.Random.Range(4,40);
 			}
-			else if (weeks != 1000) //if not reduced to 1000 weeks, set return week to calendar
+			if (weeks != 1000) //if not reduced to 1000 weeks, set return week to calendar
 			{
 				int returnWeek = Formulas.WeeksFromNow(PlayerData.instance.currentWeek,weeks);
 				PlayerData.instance.calendar[returnWeek].returnsActors.Add(actorIndex);
