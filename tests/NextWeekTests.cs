@@ -119,4 +119,21 @@ public class NextWeekTests
 
         Assert.Equal("", actor.away);
     }
+
+    [Fact]
+    public void AnActorWhoDiesWhileAuditioningLeavesTheAudition()
+    {
+        GameRun.NewCareer();
+        PlayerData data = PlayerData.instance;
+        Role role = data.roles[ProjectGenerator.CreateNew(-1, -1, false).roles[0]];
+        Actor actor = FreeActor();
+        RoleController.AddActorToAudition(actor.index, role.index);
+        data.calendar[data.currentWeek].deathsActors.Add(actor.index);
+
+        Week();
+
+        Assert.Equal("dead", actor.away);
+        Assert.DoesNotContain(actor.index, role.auditionedActorsIndex);
+        Assert.Equal(-1, actor.currentRole);
+    }
 }

@@ -290,7 +290,14 @@ namespace AT2
 				CalendarController.RemoveActorBirthday(actorIndex);
 				if (actor.currentRole != -1)
 				{
-					RoleController.ReplaceActor(actor.currentRole);
+					if (actor.status == "auditioning")
+					{
+						RoleController.RemoveActorFromAudition(actor.index,actor.currentRole);
+					}
+					else
+					{
+						RoleController.ReplaceActor(actor.currentRole);
+					}
 				}
 				// The funeral is only created while the actor is still a contact, so it must come
 				// before RemoveContact.
