@@ -136,4 +136,21 @@ public class NextWeekTests
         Assert.DoesNotContain(actor.index, role.auditionedActorsIndex);
         Assert.Equal(-1, actor.currentRole);
     }
+
+    [Fact]
+    public void DirectorsWhoDieAreReplacedByDirectorsOfAnyStars()
+    {
+        GameRun.NewCareer();
+        UnityEngine.Random.InitState(2);
+        PlayerData data = PlayerData.instance;
+        int before = data.directors.Count;
+        data.calendar[data.currentWeek].deathsDirectors.AddRange(Enumerable.Range(0, 10));
+
+        Week();
+
+        List<int> stars = data.directors.Skip(before).Select(d => d.stars).ToList();
+        Assert.Equal(10, stars.Count);
+        Assert.All(stars, s => Assert.Contains(s, new[] { 10, 20, 30, 40, 50 }));
+        Assert.Contains(stars, s => s > 10);
+    }
 }

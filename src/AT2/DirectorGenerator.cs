@@ -72,9 +72,9 @@ namespace AT2
             }
             else
             {
-                // Random.Range with integers excludes its upper bound, so this draws 1 to 5.
-                // NoMoreNoLess is given the bounds 10 and 50.
-                newDirector.stars = Formulas.NoMoreNoLess(UnityEngine.Random.Range(1, 6), 10, 50);
+                // Random.Range with integers excludes its upper bound, so this draws 1 to 5,
+                // giving 10 to 50 stars.
+                newDirector.stars = Formulas.NoMoreNoLess(UnityEngine.Random.Range(1, 6) * 10, 10, 50);
             }
 
             newDirector.fans = Formulas.StarsToRandomFans(newDirector.stars);
