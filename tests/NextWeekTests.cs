@@ -153,4 +153,17 @@ public class NextWeekTests
         Assert.All(stars, s => Assert.Contains(s, new[] { 10, 20, 30, 40, 50 }));
         Assert.Contains(stars, s => s > 10);
     }
+
+    [Fact]
+    public void ActionsDoWhatTheirNamesSayAndConditionsSeeIt()
+    {
+        GameRun.NewCareer();
+        Actor actor = FreeActor();
+        actor.fans = 1000;
+
+        Actions.TriggerAllActions(new List<string> { "actor_fans_down", "actor_away_holiday" }, actor.index);
+
+        Assert.Equal(950, actor.fans);
+        Assert.True(Conditions.CheckSingleCondition("actor_away_holidays", actor.index));
+    }
 }

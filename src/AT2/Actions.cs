@@ -264,10 +264,10 @@ namespace AT2
                         targetIndex = PlayerData.instance.hiredActors[UnityEngine.Random.Range(0, PlayerData.instance.hiredActors.Count)];
                     }
                     a = PlayerData.instance.actors[targetIndex];
-                    // The value is computed the same way as in actor_fans_up and is passed to
-                    // IncreaseFans.
+                    // The value is computed the same way as in actor_fans_up and is taken off
+                    // through IncreaseFans.
                     int n = Mathf.CeilToInt(a.fans * 0.05f);
-                    ActorController.IncreaseFans(a.index, n);
+                    ActorController.IncreaseFans(a.index, -n);
                     break;
                 case "actor_looks_up":
                     if (targetIndex == -1)

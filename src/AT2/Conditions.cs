@@ -415,7 +415,7 @@ namespace AT2
                     break;
                 case "actor_away_holidays":
                     actor = PlayerData.instance.actors[targetIndex];
-                    flag = actor.away == "holidays";
+                    flag = actor.away == "holiday";
                     break;
                 case "actor_away_prison":
                     actor = PlayerData.instance.actors[targetIndex];
