@@ -166,4 +166,16 @@ public class NextWeekTests
         Assert.Equal(950, actor.fans);
         Assert.True(Conditions.CheckSingleCondition("actor_away_holidays", actor.index));
     }
+
+    [Theory]
+    [InlineData("director_maxStars_5")]
+    [InlineData("studio_maxStars_5")]
+    public void MaxStarsFiveLetsFiftyStarsPass(string condition)
+    {
+        GameRun.NewCareer();
+        PlayerData.instance.directors[0].stars = 50;
+        PlayerData.instance.studios[0].stars = 50;
+
+        Assert.True(Conditions.CheckSingleCondition(condition, 0));
+    }
 }

@@ -798,11 +798,9 @@ namespace AT2
                     director = PlayerData.instance.directors[targetIndex];
                     flag = director.stars < 41;
                     break;
-                // This check is strict, so 50 stars fails here even though actor_maxStars_5 lets
-                // 50 pass.
                 case "director_maxStars_5":
                     director = PlayerData.instance.directors[targetIndex];
-                    flag = director.stars < 50;
+                    flag = director.stars < 51;
                     break;
                 case "director_male":
                     director = PlayerData.instance.directors[targetIndex];
@@ -882,10 +880,9 @@ namespace AT2
                     studio = PlayerData.instance.studios[targetIndex];
                     flag = studio.stars < 41;
                     break;
-                // This check is strict as well, so a studio with 50 stars fails it.
                 case "studio_maxStars_5":
                     studio = PlayerData.instance.studios[targetIndex];
-                    flag = studio.stars < 50;
+                    flag = studio.stars < 51;
                     break;
                 case "studio_contacts":
                     flag = PlayerData.instance.ContactStudioExists(targetIndex);
@@ -927,8 +924,6 @@ namespace AT2
                 case "agent_minStars_4":
                     flag = (double)PlayerData.instance.playerAgent.stars > 39.0;
                     break;
-                // The agent maxStars_5 limit is < 51, so 50 stars passes here, unlike the director
-                // and studio maxStars_5.
                 case "agent_maxStars_1":
                     flag = (double)PlayerData.instance.playerAgent.stars < 11.0;
                     break;
