@@ -178,4 +178,18 @@ public class NextWeekTests
 
         Assert.True(Conditions.CheckSingleCondition(condition, 0));
     }
+
+    [Theory]
+    [InlineData("%cash100000%", 100000)]
+    [InlineData("%cash500000%", 500000)]
+    [InlineData("%cash1000000%", 1000000)]
+    [InlineData("%cash5000000%", 5000000)]
+    public void CashKeysShowTheAmountTheyName(string key, int amount)
+    {
+        GameRun.NewCareer();
+        string shown = Formulas.ShowCurrency(amount);
+
+        Assert.Equal(shown, Formulas.ReplaceCash(key));
+        Assert.Equal("<b><color=#55B56D>" + shown + "</color></b>", Formulas.ReplaceCash(key, true));
+    }
 }

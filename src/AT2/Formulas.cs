@@ -679,14 +679,14 @@ namespace AT2
             string cash100 = ShowCurrency(100);
             string cash1000 = ShowCurrency(1000);
             string cash10000 = ShowCurrency(10000);
-            string cash50000 = ShowCurrency(10000);
+            string cash50000 = ShowCurrency(50000);
             string cash100000 = ShowCurrency(100000);
             string cash50 = ShowCurrency(50);
             string cash500 = ShowCurrency(500);
             string cash5000 = ShowCurrency(5000);
-            string cash500000 = ShowCurrency(50000);
-            string cash5000000 = ShowCurrency(50000);
-            string cash500000000 = ShowCurrency(500000);
+            string cash500000 = ShowCurrency(500000);
+            string cash5000000 = ShowCurrency(5000000);
+            string cash1000000 = ShowCurrency(1000000);
 
             if(colorize)
             {
@@ -694,14 +694,14 @@ namespace AT2
                 replacedText = replacedText.Replace("%cash100%", "<b><color=#55B56D>" + cash100 + "</color></b>");
                 replacedText = replacedText.Replace("%cash1000%", "<b><color=#55B56D>" + cash1000 + "</color></b>");
                 replacedText = replacedText.Replace("%cash10000%", "<b><color=#55B56D>" + cash10000 + "</color></b>");
-                replacedText = replacedText.Replace("%cash100000%", "<b><color=#55B56D>" + cash50000 + "</color></b>");
-                replacedText = replacedText.Replace("%cash1000000%", "<b><color=#55B56D>" + cash100000 + "</color></b>");
+                replacedText = replacedText.Replace("%cash100000%", "<b><color=#55B56D>" + cash100000 + "</color></b>");
+                replacedText = replacedText.Replace("%cash1000000%", "<b><color=#55B56D>" + cash1000000 + "</color></b>");
                 replacedText = replacedText.Replace("%cash50%", "<b><color=#55B56D>" + cash50 + "</color></b>");
                 replacedText = replacedText.Replace("%cash500%", "<b><color=#55B56D>" + cash500 + "</color></b>");
                 replacedText = replacedText.Replace("%cash5000%", "<b><color=#55B56D>" + cash5000 + "</color></b>");
-                replacedText = replacedText.Replace("%cash50000%", "<b><color=#55B56D>" + cash500000 + "</color></b>");
-                replacedText = replacedText.Replace("%cash500000%", "<b><color=#55B56D>" + cash5000000 + "</color></b>");
-                replacedText = replacedText.Replace("%cash5000000%", "<b><color=#55B56D>" + cash500000000 + "</color></b>");
+                replacedText = replacedText.Replace("%cash50000%", "<b><color=#55B56D>" + cash50000 + "</color></b>");
+                replacedText = replacedText.Replace("%cash500000%", "<b><color=#55B56D>" + cash500000 + "</color></b>");
+                replacedText = replacedText.Replace("%cash5000000%", "<b><color=#55B56D>" + cash5000000 + "</color></b>");
             }
             else
             {
@@ -709,14 +709,14 @@ namespace AT2
                 replacedText = replacedText.Replace("%cash100%", cash100);
                 replacedText = replacedText.Replace("%cash1000%", cash1000);
                 replacedText = replacedText.Replace("%cash10000%", cash10000);
-                replacedText = replacedText.Replace("%cash100000%", cash50000);
-                replacedText = replacedText.Replace("%cash1000000%", cash100000);
+                replacedText = replacedText.Replace("%cash100000%", cash100000);
+                replacedText = replacedText.Replace("%cash1000000%", cash1000000);
                 replacedText = replacedText.Replace("%cash50%", cash50);
                 replacedText = replacedText.Replace("%cash500%", cash500);
                 replacedText = replacedText.Replace("%cash5000%", cash5000);
-                replacedText = replacedText.Replace("%cash50000%", cash500000);
-                replacedText = replacedText.Replace("%cash500000%", cash5000000);
-                replacedText = replacedText.Replace("%cash5000000%", cash500000000);
+                replacedText = replacedText.Replace("%cash50000%", cash50000);
+                replacedText = replacedText.Replace("%cash500000%", cash500000);
+                replacedText = replacedText.Replace("%cash5000000%", cash5000000);
             }
 
             return replacedText;
