@@ -26,8 +26,8 @@ public class NextWeekTests
     [Fact]
     public void WeeksMoveTheDatePastTheYearAndEachDilemmaAppliesTheChosenOption()
     {
-        GameRun.NewCareer();
         UnityEngine.Random.InitState(10);
+        GameRun.NewCareer();
 
         string screen = GameRun.Do("NextTurnDisplay TriggerNextTurn");
         Assert.Contains("time: 2020 Jan W2", screen);
@@ -49,10 +49,10 @@ public class NextWeekTests
     [Fact]
     public void NewsFiltersEachKindWholeDeletesAnItemAndOpensItsTarget()
     {
-        GameRun.NewCareer();
         UnityEngine.Random.InitState(4);
+        GameRun.NewCareer();
         PlayerData data = PlayerData.instance;
-        Actor actor = FreeActor();
+        Actor actor = data.actors.First(a => !a.hired && a.away == "" && a.birthWeek != data.currentWeek);
         ActorController.HireActor(actor.index, 15, 3);
         data.calendar[data.currentWeek].birthdaysActors.Add(actor.index);
         Director director = data.directors.First(d => d.alive && d.currentProjectIndex == -1);
@@ -71,7 +71,8 @@ public class NextWeekTests
 
         GameRun.Do("NewsDisplay Open", "NewsDisplay UpdateDisplay actors");
         int count = data.news.Count;
-        Assert.DoesNotContain("title: Contract Ending", GameRun.Do("NewsItemDisplay#1 DeleteNewsItem"));
+        int ending = WindowManager.instance.newsDisplay.FilterDisplay("actors").FindIndex(n => n.title == "news_contractexpiressoon");
+        Assert.DoesNotContain("title: Contract Ending", GameRun.Do("NewsItemDisplay#" + ending + " DeleteNewsItem"));
         Assert.Equal(count - 1, data.news.Count);
         GameRun.Do("NewsItemDisplay#0 OpenTarget");
         Assert.True(WindowManager.instance.actorSheet.gameObject.activeSelf);
@@ -80,6 +81,7 @@ public class NextWeekTests
     [Fact]
     public void AProjectIsReleasedOnceNotEveryYear()
     {
+        UnityEngine.Random.InitState(1);
         GameRun.NewCareer();
         PlayerData data = PlayerData.instance;
         Project project = ProjectGenerator.CreateNew(-1, -1, false);
@@ -108,6 +110,7 @@ public class NextWeekTests
     [Fact]
     public void AnActorAwayForADrawnLengthComesBackOnItsWeek()
     {
+        UnityEngine.Random.InitState(1);
         GameRun.NewCareer();
         PlayerData data = PlayerData.instance;
         Actor actor = FreeActor();
@@ -123,6 +126,7 @@ public class NextWeekTests
     [Fact]
     public void AnActorWhoDiesWhileAuditioningLeavesTheAudition()
     {
+        UnityEngine.Random.InitState(1);
         GameRun.NewCareer();
         PlayerData data = PlayerData.instance;
         Role role = data.roles[ProjectGenerator.CreateNew(-1, -1, false).roles[0]];
@@ -140,8 +144,8 @@ public class NextWeekTests
     [Fact]
     public void DirectorsWhoDieAreReplacedByDirectorsOfAnyStars()
     {
-        GameRun.NewCareer();
         UnityEngine.Random.InitState(2);
+        GameRun.NewCareer();
         PlayerData data = PlayerData.instance;
         int before = data.directors.Count;
         data.calendar[data.currentWeek].deathsDirectors.AddRange(Enumerable.Range(0, 10));
