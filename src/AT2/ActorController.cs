@@ -202,7 +202,7 @@ namespace AT2
 			// leaves the agency.
 			if (actor.stars > city.maxStars)
 			{
-				NewsController.AddNewsItem("news_actorquitstars","news_actorquitstars_des","actor",false).actorTarget = actorIndex;
+				NewsController.AddNewsItem("news_actorquitstars","news_actorquitstars_des","actors",false).actorTarget = actorIndex;
 				actor.away = "relocated";
 				ActorQuits(actor.index);
 			}
@@ -290,7 +290,14 @@ namespace AT2
 				CalendarController.RemoveActorBirthday(actorIndex);
 				if (actor.currentRole != -1)
 				{
-					RoleController.ReplaceActor(actor.currentRole);
+					if (actor.status == "auditioning")
+					{
+						RoleController.RemoveActorFromAudition(actor.index,actor.currentRole);
+					}
+					else
+					{
+						RoleController.ReplaceActor(actor.currentRole);
+					}
 				}
 				// The funeral is only created while the actor is still a contact, so it must come
 				// before RemoveContact.
@@ -430,8 +437,8 @@ namespace AT2
 		}
 
 		/// <summary>
-		/// A weeks value of -1 means a random length from 4 to 39 weeks, but in that branch no
-		/// calendar entry or return week is recorded. 1000 marks a permanent absence.
+		/// A weeks value of -1 means a random length from 4 to 39 weeks. 1000 marks a permanent
+		/// absence.
 		/// </summary>
 		public static int SetReturnDate(int actorIndex,int weeks = -1)
 		{
@@ -441,7 +448,7 @@ namespace AT2
 			{
 				weeks = UnityEngine.Random.Range(4,40);
 			}
-			else if (weeks != 1000) //if not reduced to 1000 weeks, set return week to calendar
+			if (weeks != 1000) //if not reduced to 1000 weeks, set return week to calendar
 			{
 				int returnWeek = Formulas.WeeksFromNow(PlayerData.instance.currentWeek,weeks);
 				PlayerData.instance.calendar[returnWeek].returnsActors.Add(actorIndex);
