@@ -102,7 +102,16 @@ public static class GameScene
         // commission's maximum); 100 weeks is the offer the contract opens with.
         windows.contractSheet.expiresSlider.minValue = 1;
         windows.contractSheet.expiresSlider.maxValue = 100;
+        // Parts a scene nests inside the panel that shows and hides them.
+        CitySelection cities = creator.citySelection;
+        Nest(cities.citySheet, cities.cityTitle, cities.cityDescription, cities.difficulty, cities.formats, cities.favgenre, cities.stars, cities.completed);
+        ProjectDisplay project = windows.studioSheet.projectSheet;
+        Nest(project.actorSelectionObject, project.roleSheet, project.roleGenre, project.actorListContainer);
+        Nest(windows.jobsSheet.actorSelectionObject, windows.jobsSheet.actorSelectionContainer);
+        Nest(windows.actorSheet.messageObject, windows.actorSheet.messageText, windows.actorSheet.messageEmoji);
+        Nest(windows.dilemmaSheet.outcomePopup, windows.dilemmaSheet.outcomeText);
         AgentSkillDisplay skills = windows.agentSkillsSheet;
+        Nest(skills.confirmationWindow, skills.confirmationButton, skills.confirmationButtonText, skills.skillTitle, skills.skillDescription);
         int skillCount = packs.skillTrees.Select(t => t.bookingTitles.Count).DefaultIfEmpty(0).Max();
         AddSkillIcons(skills.booking, skills, "booking", skillCount);
         AddSkillIcons(skills.managment, skills, "management", skillCount);
@@ -141,6 +150,14 @@ public static class GameScene
             }
         }
         return all;
+    }
+
+    static void Nest(GameObject panel, params Object[] parts)
+    {
+        foreach (Object part in parts)
+        {
+            (part as GameObject ?? ((Component)part).gameObject).transform.SetParent(panel.transform);
+        }
     }
 
     static T Make<T>(string name) where T : Component
