@@ -223,9 +223,7 @@ namespace AT2
                 NewsItem item = NewsController.AddNewsItem("news_awardnomination", "news_awardnomination_des", "actors", true);
                 item.actorTarget = actor.index;
                 item.festival = Loc.Key(thisFestival.title);
-                // Unlike the male branch, the award name is stored without passing through
-                // Loc.Key.
-                item.award = thisFestival.awardName;
+                item.award = Loc.Key(thisFestival.awardName);
             }
 
 
@@ -322,7 +320,7 @@ namespace AT2
                     NewsItem item = NewsController.AddNewsItem("news_awardwinmale", "news_awardwinmale_des", "actors", false);
                     item.actorTarget = winner.index;
                     item.festival = Loc.Key(thisFestival.title);
-                    item.award = thisFestival.awardName;
+                    item.award = Loc.Key(thisFestival.awardName);
 
                     Achievements.TriggerAchievement("FESTIVAL_WIN");
                 }
@@ -349,7 +347,7 @@ namespace AT2
                     NewsItem item = NewsController.AddNewsItem("news_awardwinfemale", "news_awardwinfemale_des", "actors", false);
                     item.actorTarget = winner.index;
                     item.festival = Loc.Key(thisFestival.title);
-                    item.award = thisFestival.awardName;
+                    item.award = Loc.Key(thisFestival.awardName);
 
                     Achievements.TriggerAchievement("FESTIVAL_WIN");
                 }
