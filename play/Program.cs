@@ -1,6 +1,6 @@
 // The start: does the Unity player's part for the game's scripts. It builds the scene, starts
-// it, then reads one command a line (see Commands) and prints the screen after each; "screen"
-// only prints it, "quit" ends.
+// it, then reads one command a line (see Commands) and prints the screen after each, and where a
+// coroutine pauses; "screen" only prints it, "quit" ends.
 using System;
 using UnityEngine;
 
@@ -11,6 +11,7 @@ public static class Program
         bool quitting = false;
         Application.quitting += () => quitting = true;
         GameScene.Build();
+        WaitForSeconds.paused = () => Console.Write("---- (pause)\n" + Commands.Screen());
         Console.Write(Commands.Screen());
         string line;
         while (!quitting && (line = Console.ReadLine()) != null && line.Trim() != "quit")

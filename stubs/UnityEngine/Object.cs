@@ -257,6 +257,10 @@ namespace UnityEngine
                 {
                     Run(inner);
                 }
+                else if (routine.Current is WaitForSeconds)
+                {
+                    WaitForSeconds.paused?.Invoke();
+                }
             }
         }
     }
@@ -318,6 +322,9 @@ namespace UnityEngine
 
     public class WaitForSeconds
     {
+        /// <summary>Called where a coroutine waits on one, while the screen stands as it is (play/ prints it).</summary>
+        public static Action paused;
+
         public WaitForSeconds(float seconds)
         {
         }
