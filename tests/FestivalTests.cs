@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using AT2;
+using BayatGames.SaveGameFree;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +29,12 @@ public class FestivalTests
         return role;
     }
 
+    /// <summary>The award show's part of a screen.</summary>
+    static string Show(string screen)
+    {
+        return Regex.Match(screen, @"== FestivalDisplay#0 \(festivalDisplay\)\n(?:      .*\n)*").Value;
+    }
+
     static string Name(Role role)
     {
         Actor actor = PlayerData.instance.actors[role.actorIndex];
@@ -47,5 +56,47 @@ public class FestivalTests
         Assert.Equal(hired, screen.Contains(Name(role) + "</color></b> is nominated for the <b><color=blue>Golden Reel</color></b> at the <b><color=blue>Hollywood Film Festival"));
         Assert.Equal(!hired, screen.Contains("None of your actors was nominated at the <b><color=blue>Hollywood Film Festival"));
         Assert.Equal(hired ? 1 : 0, film.femaleRoleNominees.Count + film.maleRoleNominees.Count);
+    }
+
+    [Theory]
+    [InlineData("FestivalIconDisplay OpenFestival")]
+    [InlineData("NextTurnDisplay TriggerNextTurn")]
+    public void TheAwardShowNamesTheNomineesAndTheWinnerThenGoesBack(string open)
+    {
+        Role role = ReleasingRole("female", true);
+        Actor actor = PlayerData.instance.actors[role.actorIndex];
+        string card = GameRun.Do("NextTurnDisplay TriggerNextTurn", "NextTurnDisplay TriggerNextTurn");
+        Assert.Contains("shown: envelope, openButton\n         title: Hollywood Film Festival", card);
+        Assert.Contains("shown: openButton\n         title: Hollywood Film Festival", GameRun.Do("FestivalIconDisplay OpenEnvelope"));
+        int fans = actor.fans;
+        List<string> pauses = new List<string>();
+        WaitForSeconds.paused = () => pauses.Add(SoundManager.instance.musicSource.clip.name + Commands.Screen());
+
+        try
+        {
+            GameRun.Do(open);
+        }
+        finally
+        {
+            WaitForSeconds.paused = null;
+        }
+
+        string actors = Show(pauses[^7]), actresses = Show(pauses[^1]);
+        Assert.StartsWith("awardsMusic", pauses[^1]);
+        Assert.Contains("nomineesHeader: Best Actor Nominees", actors);
+        Assert.Contains("nomineesHeader: Best Actress Nominees", actresses);
+        Assert.Equal(5, Regex.Matches(actors, "fullName: [A-Z][a-z]+ [A-Z][a-z]+\n").Count);
+        string fakeWinner = Regex.Match(actors, @"\(winner\)\n(?:.*\n)*?\s*fullName: (.*)\n").Groups[1].Value;
+        Assert.Equal(2, Regex.Matches(actors, "fullName: " + fakeWinner + "\n").Count);
+        Assert.Equal(5, Regex.Matches(actresses, "fullName: ").Count);
+        Assert.Equal(2, Regex.Matches(actresses, "fullName: " + Name(role) + "\n").Count);
+        Assert.Equal(fans + Mathf.CeilToInt(fans * 0.2f), actor.fans);
+        Assert.Equal(new[] { "award_na_filmfestival" }, actor.awards);
+        Assert.Contains(Name(role) + "</color></b> won the <b><color=blue>Golden Reel</color></b> for best actress", GameRun.Do("NewsDisplay Open"));
+        Assert.Equal("mainGameMusic", SoundManager.instance.musicSource.clip.name);
+        Assert.DoesNotContain("FestivalIconDisplay", Commands.Screen());
+        Festival saved = SaveGame.Load<PlayerData>("Profile1").festivals[0];
+        Assert.False(saved.invited || saved.attended);
+        Assert.Empty(saved.femaleRoleNominees);
     }
 }

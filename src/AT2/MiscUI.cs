@@ -27,6 +27,17 @@ namespace AT2
         {
             //First we check if we are attending a festival
             int playerFestival = PlayerData.instance.calendar[PlayerData.instance.currentWeek].festival;
+
+            if (!WindowManager.instance.cheatScreen.skiploading)
+            {
+                // CeilToInt(2.6f) is 3, so the pause is a whole 3 seconds.
+                yield return new WaitForSeconds(Mathf.CeilToInt(2.6f));
+            }
+
+            // The festival is read from the current week before the turn advances, but opens after
+            // it, since the turn clears the news the festival's winners get; the dilemma is
+            // generated from the data after it.
+            NextTurnController.NextTurn(); //Change the data
             // -1 means no festival falls in this week.
             if (playerFestival != -1)
             {
@@ -37,17 +48,6 @@ namespace AT2
 
                 }
             }
-
-
-            if (!WindowManager.instance.cheatScreen.skiploading)
-            {
-                // CeilToInt(2.6f) is 3, so the pause is a whole 3 seconds.
-                yield return new WaitForSeconds(Mathf.CeilToInt(2.6f));
-            }
-
-            // The festival check above reads the current week, so it has to run before the turn
-            // advances, and the dilemma is generated from the data after it.
-            NextTurnController.NextTurn(); //Change the data
             WindowManager.instance.dilemmaSheet.OpenAndGenerate();
 
             Close();
