@@ -29,6 +29,13 @@ public class FestivalTests
         return role;
     }
 
+    static Role NewRole(Actor actor, int performance)
+    {
+        Role role = new Role { index = PlayerData.instance.roles.Count, actorIndex = actor.index, gender = actor.gender, performance = performance };
+        PlayerData.instance.roles.Add(role);
+        return role;
+    }
+
     /// <summary>The award show's part of a screen.</summary>
     static string Show(string screen)
     {
@@ -98,5 +105,73 @@ public class FestivalTests
         Festival saved = SaveGame.Load<PlayerData>("Profile1").festivals[0];
         Assert.False(saved.invited || saved.attended);
         Assert.Empty(saved.femaleRoleNominees);
+    }
+
+    [Theory]
+    [InlineData("film", 10, 36, "female", true)]
+    [InlineData("film", 10, 36, "male", true)]
+    [InlineData("film", 10, 35, "female", false)]
+    [InlineData("film", 51, 50, "male", false)]
+    [InlineData("tv", 10, 50, "male", false)]
+    public void TheFilmFestivalConsidersWellPlayedRolesOfFilmsFromStudiosInItsStarRange(string format, int stars, int performance, string gender, bool considered)
+    {
+        GameRun.NewCareer();
+        Role role = NewRole(PlayerData.instance.actors.Find(a => a.gender == gender), performance);
+        Project project = new Project { index = PlayerData.instance.projects.Count, studioIndex = StudioGenerator.CreateNew(stars, format, "drama").index, format = format, genre = "drama" };
+        PlayerData.instance.projects.Add(project);
+        project.roles.Add(role.index);
+
+        FestivalController.ConsiderProject(project.index);
+
+        Festival film = PlayerData.instance.festivals[0];
+        Assert.Equal(considered, (gender == "male" ? film.maleRoleConsiderations : film.femaleRoleConsiderations).Contains(role.index));
+        Assert.DoesNotContain(role.index, gender == "male" ? film.femaleRoleConsiderations : film.maleRoleConsiderations);
+    }
+
+    [Fact]
+    public void HiredActorsAreNominatedFirstOnceEachWithTheirBestRoleAndOthersFillTheFourPlaces()
+    {
+        GameRun.NewCareer();
+        UnityEngine.Random.InitState(3);
+        List<Actor> men = PlayerData.instance.actors.FindAll(a => a.gender == "male");
+        ActorController.HireActor(men[0].index);
+        Festival film = PlayerData.instance.festivals[0];
+        Role weaker = NewRole(men[0], 40), best = NewRole(men[0], 60);
+        film.maleRoleConsiderations.AddRange(new[] { weaker.index, best.index });
+        for (int i = 1; i <= 4; i++)
+        {
+            film.maleRoleConsiderations.Add(NewRole(men[i], 50).index);
+        }
+        PlayerData.instance.news.Clear();
+
+        FestivalController.SelectNominees(0);
+
+        Assert.True(film.invited);
+        Assert.Equal(best.index, film.maleRoleNominees[0]);
+        Assert.Equal(4, film.maleRoleNominees.Count);
+        Assert.DoesNotContain(weaker.index, film.maleRoleNominees);
+        NewsItem news = Assert.Single(PlayerData.instance.news);
+        Assert.Equal(men[0].index, news.actorTarget);
+    }
+
+    [Fact]
+    public void AWinnerNotHiredGetsTheAwardButNoFansOrNewsAndACategoryWithoutNomineesHasNoWinner()
+    {
+        GameRun.NewCareer();
+        Actor actor = PlayerData.instance.actors.Find(a => a.gender == "male" && !a.hired);
+        Role role = NewRole(actor, 50);
+        Festival film = PlayerData.instance.festivals[0];
+        film.maleRoleNominees.Add(role.index);
+        int fans = actor.fans;
+        PlayerData.instance.news.Clear();
+
+        FestivalController.SelectWinners(0);
+
+        Assert.Equal(role.index, film.maleRoleWinner);
+        Assert.Equal(-1, film.femaleRoleWinner);
+        Assert.Equal(new[] { "award_na_filmfestival" }, role.awards);
+        Assert.Equal(new[] { "award_na_filmfestival" }, actor.awards);
+        Assert.Equal(fans, actor.fans);
+        Assert.Empty(PlayerData.instance.news);
     }
 }
