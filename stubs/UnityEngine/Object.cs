@@ -36,11 +36,6 @@ namespace UnityEngine
             return !(x == y);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return o != null;
-        }
-
         public override bool Equals(object other)
         {
             return other is Object o ? this == o : other is null && destroyed;
@@ -107,10 +102,6 @@ namespace UnityEngine
         bool active = true;
 
         public Transform transform { get; }
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, null)
         {
@@ -282,11 +273,6 @@ namespace UnityEngine
         public int childCount
         {
             get { return children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
         }
 
         public void SetParent(Transform newParent)
