@@ -65,6 +65,8 @@ public static class GameScene
         manager.startMenu = windows.startMenu.gameObject;
         manager.loadingScreen = windows.loadingScreen;
         manager.season = "";
+        // The Steam build's scene (STEAM_BUILD is defined in src/AT2.csproj).
+        manager.steamBuild = true;
         manager.languageSelection.SetActive(false);
         Child<Button>(manager.languageSelection, "English").GetComponent<TextMeshProUGUI>().text = "English";
         windows.mainMenu.transform.SetParent(manager.mainGame.transform);

@@ -1,4 +1,6 @@
-// Stand-in for Steamworks.NET: no Steam client; SteamUserStats keeps achievements in memory.
+// Stand-in for Steamworks.NET and the Steam client: SteamUserStats keeps achievements in memory and
+// prints the first unlock of each, as the Steam overlay would show it.
+using System;
 using System.Collections.Generic;
 
 namespace Steamworks
@@ -9,7 +11,16 @@ namespace Steamworks
 
         public static bool SetAchievement(string name)
         {
-            achieved.Add(name);
+            if (achieved.Add(name))
+            {
+                Console.WriteLine("Achievement unlocked: " + name);
+            }
+            return true;
+        }
+
+        public static bool GetAchievement(string name, out bool achievedIt)
+        {
+            achievedIt = achieved.Contains(name);
             return true;
         }
 
@@ -29,11 +40,11 @@ namespace Steamworks
     }
 }
 
-/// <summary>Stand-in for Steamworks.NET's SteamManager: no Steam client runs here.</summary>
+/// <summary>Stand-in for Steamworks.NET's SteamManager: the stand-in Steam client is up.</summary>
 public class SteamManager : UnityEngine.MonoBehaviour
 {
     public static bool Initialized
     {
-        get { return false; }
+        get { return true; }
     }
 }

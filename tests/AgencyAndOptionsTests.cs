@@ -4,6 +4,7 @@ using System.Linq;
 using AT2;
 using BayatGames.SaveGameFree;
 using QuateNix;
+using Steamworks;
 using UnityEngine;
 using UnityEngine.Analytics;
 using Xunit;
@@ -110,7 +111,7 @@ public class AgencyAndOptionsTests
     }
 
     [Fact]
-    public void AnalyticsGetThePackAndTheCityWhileAchievementsAndStatsResetDoNothingOffSteam()
+    public void AnalyticsGetThePackAndTheCityAndASkillUnlocksItsAchievementUntilTheCheatResetsIt()
     {
         GameRun.NewCareer();
         // As TestManager.Start sets it with testing on.
@@ -123,9 +124,13 @@ public class AgencyAndOptionsTests
         Assert.Contains(Analytics.recorded, e => e.Key == "pack_loaded" && (string)e.Value["pack_name"] == "NA");
         Assert.Contains(Analytics.recorded, e => e.Key == "city_played" && (string)e.Value["city_name"] == "losangeles");
 
-        Assert.False(Manager.instance.steamBuild);
-        GameRun.Do("Cheats ContactRandomStudio", "Manager Test");
-        Assert.Single(PlayerData.instance.contactsStudios);
+        PlayerData.instance.cash = 100;
+        GameRun.Do("AgentSkillDisplay OpenDisplay", "AgentSkillIconDisplay#0 OpenConfirmation", "AgentSkillDisplay UnlockSkill");
+        SteamUserStats.GetAchievement("SKILLS_FIRST", out bool unlocked);
+        Assert.True(unlocked);
+        GameRun.Do("Cheats ResetAchievements");
+        SteamUserStats.GetAchievement("SKILLS_FIRST", out unlocked);
+        Assert.False(unlocked);
     }
 
     [Fact]
