@@ -63,6 +63,19 @@ public class ContactsTests
     }
 
     [Fact]
+    public void AnAgentWithoutStarsSeesAllFourLocksAndAFiftyStarActorsFanBarIsFull()
+    {
+        Actor actor = OpenFirstGuest();
+        PlayerData.instance.playerAgent.stars = 0;
+        (actor.stars, actor.fans) = (50, Formulas.StarsToFans(50));
+
+        string sheet = GameRun.Do("ActorDisplay OpenSheet " + actor.index);
+
+        Assert.Contains("lock1, lock2, lock3, lock4", sheet);
+        Assert.Equal(actor.fans, WindowManager.instance.actorSheet.fansSlider.maxValue);
+    }
+
+    [Fact]
     public void ContractsStayWithinTheAgentsStarsAndRoster()
     {
         Actor actor = OpenFirstGuest();

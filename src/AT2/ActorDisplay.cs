@@ -164,7 +164,7 @@ namespace AT2
 			lock1.SetActive(myStars <= 0);
 			lock2.SetActive(myStars <= 0);
 			lock3.SetActive(myStars <= 0);
-			lock4.SetActive(actor.stars < 0);
+			lock4.SetActive(myStars <= 0);
 			// The remove button shows only for actors already in the contact list.
 			removeContactButton.SetActive(PlayerData.instance.ContactActorExists(actor.index));
 

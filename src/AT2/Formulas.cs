@@ -140,11 +140,11 @@ namespace AT2
 
         /// <summary>
         /// Rounds up to the next whole star, then converts back. Stars 23 and 20 both give 30,
-        /// which is 10^5 = 100000 fans.
+        /// which is 10^5 = 100000 fans. The top star, 50, is its own next star.
         /// </summary>
         public static int NextStarFans(int stars)
         {
-            return StarsToFans(Mathf.CeilToInt((stars + 1) * 0.1f) * 10);
+            return StarsToFans(NoMoreNoLess(Mathf.CeilToInt((stars + 1) * 0.1f) * 10, 0, 50));
         }
 
         /// <summary>
@@ -579,8 +579,8 @@ namespace AT2
             Actor actor = PlayerData.instance.actors[actorIndex];
 
             int genreIndex = GenreStringToGenreInt(project.genre);
-            // A genre value of 50 adds nothing. 80 subtracts 15 and 20 adds 15.
-            int genreGain = Mathf.RoundToInt((50 - actor.genres[genreIndex]) * 0.5f);
+            // A genre value of 50 adds nothing. 80 adds 15 and 20 subtracts 15.
+            int genreGain = Mathf.RoundToInt((actor.genres[genreIndex] - 50) * 0.5f);
             performance += genreGain;
 
             if(actor.likes == project.format)
@@ -727,9 +727,9 @@ namespace AT2
             string replacedText = original;
 
             replacedText = replacedText.Replace("%trait_activist_blue%", "<b><color=#55B56D>" + QuateNix.Loc.Key("trait_activist") + "</color></b>");
-            replacedText = replacedText.Replace("%trait_addict_blue%", "<b><color=#55B56D>" + QuateNix.Loc.Key("trait_activist") + "</color></b>");
-            replacedText = replacedText.Replace("%trait_alcoholic_blue%", "<b><color=#55B56D>" + QuateNix.Loc.Key("trait_activist") + "</color></b>");
-            replacedText = replacedText.Replace("%trait_anorexic_blue%", "<b><color=#55B56D>" + QuateNix.Loc.Key("trait_activist") + "</color></b>");
+            replacedText = replacedText.Replace("%trait_addict_blue%", "<b><color=#55B56D>" + QuateNix.Loc.Key("trait_addict") + "</color></b>");
+            replacedText = replacedText.Replace("%trait_alcoholic_blue%", "<b><color=#55B56D>" + QuateNix.Loc.Key("trait_alcoholic") + "</color></b>");
+            replacedText = replacedText.Replace("%trait_anorexic_blue%", "<b><color=#55B56D>" + QuateNix.Loc.Key("trait_anorexic") + "</color></b>");
 
             return replacedText;
         }
@@ -738,8 +738,8 @@ namespace AT2
         {
             string replacedText = original;
 
-            replacedText = replacedText.Replace("%fans+%", "<b><color=#55B56D>" + QuateNix.Loc.Key("trait_activist") + "</color></b>");
-            replacedText = replacedText.Replace("%fans++%", "<b><color=#55B56D>" + QuateNix.Loc.Key("trait_activist") + "</color></b>");
+            replacedText = replacedText.Replace("%fans+%", "<b><color=#55B56D>" + QuateNix.Loc.Key("ui_fans") + "+</color></b>");
+            replacedText = replacedText.Replace("%fans++%", "<b><color=#55B56D>" + QuateNix.Loc.Key("ui_fans") + "++</color></b>");
             replacedText = replacedText.Replace("%fans+++%", "<b><color=#55B56D>" + QuateNix.Loc.Key("ui_fans") + "+++</color></b>");
 
             return replacedText;
