@@ -105,7 +105,7 @@ public class GatheringTests
     }
 
     [Fact]
-    public void GuestsComeFromTheStarBandBesidesTheHostsBestFriend()
+    public void TheHostIsALivingContactAndGuestsComeFromTheStarBandBesidesTheHostsBestFriend()
     {
         Career();
         PlayerData data = PlayerData.instance;
@@ -129,6 +129,10 @@ public class GatheringTests
             friendVisits += party.guests.Count(x => x.type == "actor" && x.index == friend);
         }
         Assert.InRange(friendVisits, 1, 9);
+
+        data.directors[0].alive = false;
+        data.contactsDirectors = new() { 0 };
+        Assert.Equal("none", GatheringGenerator.CreateNew("director").hostType);
     }
 
     [Fact]

@@ -41,8 +41,8 @@ namespace AT2
                     Debug.Log("While loop error in Dilemma Generation");
                     break;
                 }
-                // Without at least one contact who is not away, the actor branch would never
-                // succeed, so the host falls back to "none" instead.
+                // Without at least one contact who is not away (a director: alive), that branch
+                // would never succeed, so the host falls back to "none" instead.
                 bool anyActors = false;
                 if (PlayerData.instance.contactsActors.Count > 0)
                 {
@@ -68,7 +68,7 @@ namespace AT2
                         hostIndex = index;
                     }
                 }
-                else if (hostType == "director" && PlayerData.instance.contactsDirectors.Count > 0)
+                else if (hostType == "director" && PlayerData.instance.contactsDirectors.Exists(x => PlayerData.instance.directors[x].alive))
                 {
                     int index = PlayerData.instance.contactsDirectors[UnityEngine.Random.Range(0, PlayerData.instance.contactsDirectors.Count)];
                     Director newDirector = PlayerData.instance.directors[index];
