@@ -137,6 +137,21 @@ public class JobsTests
         Assert.Equal("waiting", actor.status);
     }
 
+    [Fact]
+    public void AnActorTakenOffARoleIsReplacedByAnother()
+    {
+        (Actor _, Project project) = CareerWithAudition();
+        Actor actor = Data.actors.Find(a => !a.hired && !a.busy && a.away == "");
+        Role role = Data.roles[project.roles[0]];
+        (role.gender, role.minAge, role.maxAge, role.minStars, role.maxStars) = (actor.gender, actor.age, actor.age, actor.stars, actor.stars);
+        RoleController.AuditionWin(role, actor);
+
+        Actions.TriggerAllActions(new List<string> { "role_remove" }, actor.index);
+
+        Assert.NotEqual(actor.index, role.actorIndex);
+        Assert.Equal((-1, role.index), (actor.currentRole, Data.actors[role.actorIndex].currentRole));
+    }
+
     [Theory]
     [InlineData(false, 0, "news_auditionwin")]
     [InlineData(true, 60, "news_auditionwinfavactor")]

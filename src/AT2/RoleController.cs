@@ -301,7 +301,8 @@ namespace AT2
                     actor.stars >= role.minStars &&
                     actor.stars <= (role.maxStars + 5) &&
                     !actor.busy &&
-                    !actor.hired) {
+                    !actor.hired &&
+                    actor.index != role.actorIndex) {
                     sameActor = actor;
                     break;
                 }

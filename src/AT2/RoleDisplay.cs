@@ -45,6 +45,7 @@ namespace AT2
 
         public void Open(int roleIndex)
         {
+            this.roleIndex = roleIndex;
             UpdateDisplay();
         }
 

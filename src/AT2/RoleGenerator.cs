@@ -53,7 +53,7 @@ namespace AT2
             bool availableActors = false;
             foreach (int actorIndex in PlayerData.instance.hiredActors) {
                 Actor actor = PlayerData.instance.actors[actorIndex];
-                if (actor.currentRole == -1 && actor.away == "") {
+                if (actor.currentRole == -1 && actor.status != "auditioning" && actor.away == "") {
                     availableActors = true;
                 }
             }
