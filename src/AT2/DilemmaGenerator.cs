@@ -152,7 +152,7 @@ namespace AT2
                                     // When both targets are the same type, target 2 must be a
                                     // different contact from target 1. With only one contact of
                                     // that type, this can never pass.
-                                    if (Conditions.CheckAllConditions(generated.conditions2, id) && (generated.target1Type != generated.target2Type || generated.target1Index != id))
+                                    if (PlayerData.instance.actors[id].away == "" && Conditions.CheckAllConditions(generated.conditions2, id) && (generated.target1Type != generated.target2Type || generated.target1Index != id))
                                     {
                                         generated.target2Index = id;
                                         target2Found = true;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using QuateNix;
 
@@ -177,8 +178,8 @@ namespace AT2
 
             if (thisFestival.maleRoleNominees.Count < 4)
             {
-                // Example: with 1 hired nominee, up to 3 others are added. They are not ranked by
-                // performance.
+                // Example: with 1 hired nominee, up to 3 others are added, the best performances
+                // first.
                 thisFestival.maleRoleNominees.AddRange(ChooseTopPerformances(randomizedMOrder, 4 - thisFestival.maleRoleNominees.Count));
             }
 
@@ -243,9 +244,8 @@ namespace AT2
         }
 
         /// <summary>
-        /// Despite the name, this keeps the first total distinct actors in list order, each with
-        /// their best-performing role from the list. Later new actors are ignored once total is
-        /// reached.
+        /// Keeps the total distinct actors with the best performances, each with their
+        /// best-performing role from the list; equal performances keep list order.
         /// </summary>
         public static List<int> ChooseTopPerformances(List<int> rolesList, int total)
         {
@@ -254,7 +254,7 @@ namespace AT2
 
             Dictionary<int, int> perfDic = new Dictionary<int, int>();
 
-            foreach (var roleIndex in rolesList)
+            foreach (var roleIndex in rolesList.OrderByDescending(x => PlayerData.instance.roles[x].performance))
             {
                 Role role = PlayerData.instance.roles[roleIndex];
                 Actor actor = PlayerData.instance.actors[role.actorIndex];
