@@ -255,8 +255,7 @@ namespace AT2
                     Actor a = PlayerData.instance.actors[targetIndex];
                     // The step is 5% of the current fans, rounded up. For example, 30 fans give
                     // 1.5, rounded to 2, and 0 fans give 0.
-                    int p = Mathf.CeilToInt(a.fans * 0.05f);
-                    ActorController.IncreaseFans(a.index, p);
+                    ActorController.IncreaseFans(a.index, Mathf.CeilToInt(a.fans * 0.05f));
                     break;
                 case "actor_fans_down":
                     if (targetIndex == -1)
@@ -266,8 +265,7 @@ namespace AT2
                     a = PlayerData.instance.actors[targetIndex];
                     // The value is computed the same way as in actor_fans_up and is taken off
                     // through IncreaseFans.
-                    int n = Mathf.CeilToInt(a.fans * 0.05f);
-                    ActorController.IncreaseFans(a.index, -n);
+                    ActorController.IncreaseFans(a.index, -Mathf.CeilToInt(a.fans * 0.05f));
                     break;
                 case "actor_looks_up":
                     if (targetIndex == -1)
@@ -589,14 +587,12 @@ namespace AT2
                     actr.opinion = Formulas.NoMoreNoLess(actr.opinion - 5, 1, 100);
                     break;
                 case "actor_opinion_love":
-                    Actor acm = PlayerData.instance.actors[targetIndex];
                     // love and hate set opinion to a fixed 90 or 10 with no clamp. Both values lie
                     // inside the clamped range.
-                    acm.opinion = 90;
+                    PlayerData.instance.actors[targetIndex].opinion = 90;
                     break;
                 case "actor_opinion_hate":
-                    Actor acu = PlayerData.instance.actors[targetIndex];
-                    acu.opinion = 10;
+                    PlayerData.instance.actors[targetIndex].opinion = 10;
                     break;
                 case "actor_contact_add":
                     // The existence check stops the same actor from being added as a contact
@@ -610,16 +606,16 @@ namespace AT2
                     PlayerData.instance.RemoveContactActor(targetIndex);
                     break;
                 case "actor_deathAge_up":
-                    Actor each = PlayerData.instance.actors[targetIndex];
-                    each.deathAge++;
+                    Actor olderActor = PlayerData.instance.actors[targetIndex];
+                    olderActor.deathAge++;
                     // The actor's death age is clamped to 1..100, a wider range than the agent's
                     // 18..100.
-                    each.deathAge = Formulas.NoMoreNoLess(each.deathAge, 1, 100);
+                    olderActor.deathAge = Formulas.NoMoreNoLess(olderActor.deathAge, 1, 100);
                     break;
                 case "actor_deathAge_down":
-                    Actor ed = PlayerData.instance.actors[targetIndex];
-                    ed.deathAge--;
-                    ed.deathAge = Formulas.NoMoreNoLess(ed.deathAge, 1, 100);
+                    Actor youngerActor = PlayerData.instance.actors[targetIndex];
+                    youngerActor.deathAge--;
+                    youngerActor.deathAge = Formulas.NoMoreNoLess(youngerActor.deathAge, 1, 100);
                     break;
                 case "actor_away_pregnant":
                     // The pregnancy absence of 30 applies only to actors with gender "female" who

@@ -311,7 +311,7 @@ namespace AT2
             int ageBonus = 2;
             int starsBonus = 4;
             int genreBonus = 2;
-            int dilemmaBonus = 150;
+            int salaryBonus = 150;
             int residualBonus = 10;
             int directorOpinion = 1;
 
@@ -378,7 +378,7 @@ namespace AT2
             // only a positive score, so negative scores are not deepened.
             if(whichActor.hired)
             {
-                valuation += Mathf.RoundToInt((0.75f - (float)role.salaryMultiplier) * dilemmaBonus);
+                valuation += Mathf.RoundToInt((0.75f - (float)role.salaryMultiplier) * salaryBonus);
                 valuation -= Mathf.RoundToInt((float)role.residuals * residualBonus);
 
                 Director director = PlayerData.instance.directors[project.directorIndex];
@@ -501,7 +501,7 @@ namespace AT2
         /// </summary>
         public static int WeeklyPerformance(int roleIndex)
         {
-            int i = 5;
+            int performance = 5;
 
             Role role = PlayerData.instance.roles[roleIndex];
             Project project = PlayerData.instance.projects[role.projectIndex];
@@ -509,32 +509,32 @@ namespace AT2
             Actor actor = PlayerData.instance.actors[role.actorIndex];
 
 
-            i += 14;
+            performance += 14;
 
             if(actor.likes == project.format)
             {
-                i += 8;
+                performance += 8;
             }
             else if(actor.likes == project.genre)
             {
-                i += 8;
+                performance += 8;
             }
 
             if(actor.dislikes == project.format)
             {
-                i -= 7;
+                performance -= 7;
             }
             else if(actor.dislikes == project.genre)
             {
-                i -= 7;
+                performance -= 7;
             }
 
-            i += Mathf.RoundToInt((actor.looks * 0.01f) * (float)genre.looks * 40);
-            i += Mathf.RoundToInt((actor.talent * 0.01f) * (float)genre.talent * 40);
+            performance += Mathf.RoundToInt((actor.looks * 0.01f) * (float)genre.looks * 40);
+            performance += Mathf.RoundToInt((actor.talent * 0.01f) * (float)genre.talent * 40);
             // Talent counts twice: once weighted by genre and once flat.
-            i += Mathf.RoundToInt((actor.talent * 0.01f) * 25);
+            performance += Mathf.RoundToInt((actor.talent * 0.01f) * 25);
 
-            return i;
+            return performance;
         }
 
         /// <summary>
@@ -637,10 +637,10 @@ namespace AT2
 
             float baseNumber = 1.01f;
             // Studio stars set the exponent. 2 stars gives 1.01^50, about 1.64.
-            float mainRoleScreentimeBonus = Mathf.CeilToInt(studio.stars * 25f);
+            float exponent = Mathf.CeilToInt(studio.stars * 25f);
             float other = (role.performance + (project.review * 2f)) * (float)format.fansMultiplier * (float)genre.fansMultiplier;
 
-            fans = Mathf.RoundToInt(Mathf.Pow(baseNumber, mainRoleScreentimeBonus) * other);
+            fans = Mathf.RoundToInt(Mathf.Pow(baseNumber, exponent) * other);
 
             // Also adds the fans to the actor, so call this once per payout.
             ActorController.IncreaseFans(actor.index, fans);
@@ -763,21 +763,21 @@ namespace AT2
         /// </summary>
         public static int GigPayment(Gig gig, int actorIndex = -1)
         {
-            int originalPrice = 0;
+            int price = 0;
             
             if(actorIndex == -1)
             {
                 actorIndex = gig.assigedActorIndex;
             }
 
-            float mult = PlayerData.instance.actors[actorIndex].stars * 0.07f + 2;
+            float exponent = PlayerData.instance.actors[actorIndex].stars * 0.07f + 2;
             
 
-            originalPrice = Mathf.RoundToInt(Mathf.Pow((float)gig.cash, mult));
+            price = Mathf.RoundToInt(Mathf.Pow(gig.cash, exponent));
 
-            gig.cash = originalPrice;
+            gig.cash = price;
 
-            return originalPrice;
+            return price;
         }
 
         /// <summary>
