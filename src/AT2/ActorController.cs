@@ -22,13 +22,13 @@ namespace AT2
 		public static List<int> BoostGenre(List<int> genres, string genreID, int times = 1)
 		{
 			List<int> modifiers = DataFinder.FindGenre(genreID).modifiers;
-			int twinkIndex = modifiers.FindIndex(x => x==2);
+			int genreIndex = modifiers.FindIndex(x => x==2);
 			for (int i=0;i<times;i++)
 			{
 				// Growth stops once the score at the modifier-2 position reaches 99, so a +2 step
 				// can lift it to at most 100; other scores are not clamped and can leave 0..100 if
 				// modifiers are negative.
-				if (genres[twinkIndex] < 99)
+				if (genres[genreIndex] < 99)
 				{
 					for (int j=0;j<6;j++)
 					{

@@ -133,29 +133,29 @@ namespace AT2
 			
 			if (UnityEngine.Random.Range(0, 100) < 50)
 			{
-				int bigger = UnityEngine.Random.Range(0,DataManager.dataContainer.genres.Count);
-				newActor.likes = DataManager.dataContainer.genres[bigger].id;
-				newActor.likesTitle = DataManager.dataContainer.genres[bigger].title;
+				int genreIndex = UnityEngine.Random.Range(0,DataManager.dataContainer.genres.Count);
+				newActor.likes = DataManager.dataContainer.genres[genreIndex].id;
+				newActor.likesTitle = DataManager.dataContainer.genres[genreIndex].title;
 			}
 			else
 			{
-				int finalist = UnityEngine.Random.Range(0,DataManager.dataContainer.formats.Count);
-				newActor.likes = DataManager.dataContainer.formats[finalist].id;
-				newActor.likesTitle = DataManager.dataContainer.formats[finalist].title;
+				int formatIndex = UnityEngine.Random.Range(0,DataManager.dataContainer.formats.Count);
+				newActor.likes = DataManager.dataContainer.formats[formatIndex].id;
+				newActor.likesTitle = DataManager.dataContainer.formats[formatIndex].title;
 			}
 			 do
 			{
 				if (UnityEngine.Random.Range(0, 100) < 50)
 				{
-					int forester = UnityEngine.Random.Range(0,DataManager.dataContainer.genres.Count);
-					newActor.dislikes = DataManager.dataContainer.genres[forester].id;
-					newActor.dislikesTitle = DataManager.dataContainer.genres[forester].title;
+					int genreIndex = UnityEngine.Random.Range(0,DataManager.dataContainer.genres.Count);
+					newActor.dislikes = DataManager.dataContainer.genres[genreIndex].id;
+					newActor.dislikesTitle = DataManager.dataContainer.genres[genreIndex].title;
 				}
 				else
 				{
-					int horse = UnityEngine.Random.Range(0, DataManager.dataContainer.formats.Count);
-					newActor.dislikes = DataManager.dataContainer.formats[horse].id;
-					newActor.dislikesTitle = DataManager.dataContainer.formats[horse].title;
+					int formatIndex = UnityEngine.Random.Range(0, DataManager.dataContainer.formats.Count);
+					newActor.dislikes = DataManager.dataContainer.formats[formatIndex].id;
+					newActor.dislikesTitle = DataManager.dataContainer.formats[formatIndex].title;
 				}
 			} while (newActor.dislikes == "" || newActor.dislikes == newActor.likes);
 			
@@ -207,21 +207,21 @@ namespace AT2
 			genres.Add(50);
 			genres.Add(50);
 			genres.Add(50);
-			List<string> boyGenres = new List<string>();
+			List<string> candidateGenres = new List<string>();
 			string mainGenre;
 			if (looks < talent)
 			{
-				boyGenres.Add("comedy");
-				boyGenres.Add("drama");
-				boyGenres.Add("thriller");
-				mainGenre = boyGenres[UnityEngine.Random.Range(0,3)];
+				candidateGenres.Add("comedy");
+				candidateGenres.Add("drama");
+				candidateGenres.Add("thriller");
+				mainGenre = candidateGenres[UnityEngine.Random.Range(0,3)];
 			}
 			else
 			{
-				boyGenres.Add("romance");
-				boyGenres.Add("action");
-				boyGenres.Add("horror");
-				mainGenre = boyGenres[UnityEngine.Random.Range(0,3)];
+				candidateGenres.Add("romance");
+				candidateGenres.Add("action");
+				candidateGenres.Add("horror");
+				mainGenre = candidateGenres[UnityEngine.Random.Range(0,3)];
 			}
 			// Boost count is 0 to floor(stars/2)-1; 30 stars gives 0–14 boosts.
 			int boost = Mathf.FloorToInt(stars*0.5f);

@@ -193,9 +193,7 @@ namespace AT2
                         {
                             if (PlayerData.instance.contactsStudios.Count > 0)
                             {
-                                // This is the literal 50, the same value as
-                                // target1DeadswitchCount.
-                                for (int i2 = 0; i2 < 50; i2++)
+                                for (int i2 = 0; i2 < target1DeadswitchCount; i2++)
                                 {
                                     int id = PlayerData.instance.contactsStudios[UnityEngine.Random.Range(0, PlayerData.instance.contactsStudios.Count)];
                                     if (Conditions.CheckAllConditions(generated.conditions2, id) && (generated.target1Type != generated.target2Type || generated.target1Index != id))

@@ -25,7 +25,7 @@ namespace AT2
             
             // A host star rating of 25 is used when there is no host. A host that is found
             // overwrites it.
-            int starsC = 25;
+            int hostStars = 25;
             int bestFriend = -1;
             int bestFriendD = -1;
             int l = 0;
@@ -62,7 +62,7 @@ namespace AT2
                     Actor newActor = PlayerData.instance.actors[index];
                     if (newActor.away == "")
                     {
-                        starsC = newActor.stars;
+                        hostStars = newActor.stars;
                         bestFriend = newActor.bestFriendActor;
                         bestFriendD = newActor.bestFriendDirector;
                         hostIndex = index;
@@ -74,7 +74,7 @@ namespace AT2
                     Director newDirector = PlayerData.instance.directors[index];
                     if (newDirector.alive)
                     {
-                        starsC = newDirector.stars;
+                        hostStars = newDirector.stars;
                         bestFriend = newDirector.bestFriendActor;
                         bestFriendD = newDirector.bestFriendDirector;
                         hostIndex = index;
@@ -84,7 +84,7 @@ namespace AT2
                 {
                     int index = PlayerData.instance.contactsStudios[UnityEngine.Random.Range(0, PlayerData.instance.contactsStudios.Count)];
                     hostIndex = index;
-                    starsC = PlayerData.instance.studios[index].stars;
+                    hostStars = PlayerData.instance.studios[index].stars;
                 }
                 else
                 {
@@ -118,7 +118,7 @@ namespace AT2
                     {
                         id = newGathering.id;
                     }
-                    else if (starsC >= newGathering.minStars && starsC <= newGathering.maxStars)
+                    else if (hostStars >= newGathering.minStars && hostStars <= newGathering.maxStars)
                     {
                         id = newGathering.id;
                     }
@@ -128,7 +128,7 @@ namespace AT2
             Gathering newGatheringCopy = DataFinder.CopyGathering(id);
             newGatheringCopy.hostType = hostType;
             newGatheringCopy.hostIndex = hostIndex;
-            newGatheringCopy.stars = starsC;
+            newGatheringCopy.stars = hostStars;
             int randomActors = newGatheringCopy.randomActors;
 
             // There is a 60% chance the host's best friend fills one actor slot. This pick skips
@@ -237,8 +237,7 @@ namespace AT2
 
         public static Guest CreateNewGuest(string type, int index)
         {
-            var t = new Guest { type = type, index = index };
-            return t;
+            return new Guest { type = type, index = index };
         }
     }
 }

@@ -16,12 +16,12 @@ namespace AT2
             while (gigID == "" && k < 1000)
             {
                 k++;
-                Gig s = DataManager.dataContainer.gigs[UnityEngine.Random.Range(0, DataManager.dataContainer.gigs.Count)];
+                Gig template = DataManager.dataContainer.gigs[UnityEngine.Random.Range(0, DataManager.dataContainer.gigs.Count)];
                 // With an agent rated 1 star, only templates with minStars of 0 or less can ever
                 // match.
-                if (s.minStars < agentStars)
+                if (template.minStars < agentStars)
                 {
-                    gigID = s.id;
+                    gigID = template.id;
                 }
             }
 

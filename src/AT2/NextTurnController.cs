@@ -36,7 +36,7 @@ namespace AT2{
                     NewsController.AddNewsItem("news_contractexpiressoon", "news_contractexpiressoon_des", "actors").actorTarget = actor.index;
                     // Opinion above 66 gives the friendly message, 34 to 66 neutral, 33 or less
                     // angry.
-                    if (actor.opinion > 66) { //happy conte1xt
+                    if (actor.opinion > 66) { //happy context
                         MessageController.AddMessage(actor.index, "mes_renegotiategood", "humble", "red");
                     } else if (actor.opinion > 33) { //neutral context
                         MessageController.AddMessage(actor.index, "mes_renegotiatemedium", "embarrassed", "red");

@@ -81,13 +81,13 @@ namespace AT2
           {
             Role role = PlayerData.instance.roles[roleIndex];
             Actor actor = PlayerData.instance.actors[role.actorIndex];
-            Studio studi = PlayerData.instance.studios[projectChosen.studioIndex];
+            Studio studio = PlayerData.instance.studios[projectChosen.studioIndex];
             Director director = PlayerData.instance.directors[projectChosen.directorIndex];
             Genre genre = DataFinder.FindGenre(projectChosen.genre);
 
             bool goodPerf = false;
             string resultKey = "";
-            int illGenre = 1;
+            int opinionStep = 1;
             // The genre weights split 0..99. With looks 30 and talent 50, rolls 0-29 test looks,
             // 30-79 test talent and 80-99 test attitude.
             int luck = Random.Range(0, 100);
@@ -117,23 +117,23 @@ namespace AT2
             // Only hired actors move opinions and get messages.
             if (actor.hired)
             {
-              int illIncrease = 1;
+              int goodWeekBonus = 1;
               // 0..2 selects one of three message variants, for example "mes_goodtalent2".
               int indexRdm = Random.Range(0, 3);
               if (goodPerf)
               {
-                studi.opinion = Formulas.NoMoreNoLess(studi.opinion + 1, 1, 99);
+                studio.opinion = Formulas.NoMoreNoLess(studio.opinion + 1, 1, 99);
                 director.opinion = Formulas.NoMoreNoLess(director.opinion + 1, 1, 99);
                 // A good week raises actor opinion by 2 and a bad week lowers it by 1. Every
                 // opinion here is passed through bounds 1 and 99.
-                actor.opinion = Formulas.NoMoreNoLess(actor.opinion + illIncrease + illGenre, 1, 99);
+                actor.opinion = Formulas.NoMoreNoLess(actor.opinion + goodWeekBonus + opinionStep, 1, 99);
                 MessageController.AddMessage(actor.index, "mes_good" + resultKey + indexRdm.ToString(), "smiling", "green");
               }
               else if (!goodPerf)
               {
-                studi.opinion = Formulas.NoMoreNoLess(studi.opinion - 1, 1, 99);
+                studio.opinion = Formulas.NoMoreNoLess(studio.opinion - 1, 1, 99);
                 director.opinion = Formulas.NoMoreNoLess(director.opinion - 1, 1, 99);
-                actor.opinion = Formulas.NoMoreNoLess(actor.opinion - illGenre, 1, 99);
+                actor.opinion = Formulas.NoMoreNoLess(actor.opinion - opinionStep, 1, 99);
                 MessageController.AddMessage(actor.index, "mes_bad" + resultKey + indexRdm.ToString(), "scared", "red");
               }
             }

@@ -290,7 +290,7 @@ namespace AT2
         /// </summary>
         public static void AssignRandomActorToRole(int roleIndex)
         {
-            Actor sameActor = null;
+            Actor chosenActor = null;
             Role role = PlayerData.instance.roles[roleIndex];
             // We search among non-hired actors first
             foreach (Actor actor in PlayerData.instance.actors) {
@@ -303,23 +303,23 @@ namespace AT2
                     !actor.busy &&
                     !actor.hired &&
                     actor.index != role.actorIndex) {
-                    sameActor = actor;
+                    chosenActor = actor;
                     break;
                 }
             }
             // If no actor was found, we create a new one
-            if (sameActor == null) {
+            if (chosenActor == null) {
                 // The integer Random.Range excludes its upper bound, so the age falls in
                 // minAge..maxAge-1.
-                sameActor = ActorGenerator.CreateNew(role.minStars, "", role.gender, UnityEngine.Random.Range(role.minAge, role.maxAge));
+                chosenActor = ActorGenerator.CreateNew(role.minStars, "", role.gender, UnityEngine.Random.Range(role.minAge, role.maxAge));
             }
 
-            role.salary = Mathf.RoundToInt(Formulas.StarsToMaxSalary(sameActor.index, roleIndex) * 0.5f);
-            role.actorIndex = sameActor.index;
-            sameActor.roles.Insert(0, role.index);
-            sameActor.currentRole = role.index;
-            sameActor.busy = true;
-            sameActor.status = "working";
+            role.salary = Mathf.RoundToInt(Formulas.StarsToMaxSalary(chosenActor.index, roleIndex) * 0.5f);
+            role.actorIndex = chosenActor.index;
+            chosenActor.roles.Insert(0, role.index);
+            chosenActor.currentRole = role.index;
+            chosenActor.busy = true;
+            chosenActor.status = "working";
 
             role.weeklyPerformaceScore = Formulas.WeeklyPerformance(role.index);
         }

@@ -45,8 +45,8 @@ namespace AT2
             bool favActorOnProject = false;
             // A project gets at most one custom role, since any role that already has a favourite
             // blocks another.
-            foreach (int actorIndex in project.roles) {
-                if (PlayerData.instance.roles[actorIndex].favActorIndex != -1) {
+            foreach (int roleIndex in project.roles) {
+                if (PlayerData.instance.roles[roleIndex].favActorIndex != -1) {
                     favActorOnProject = true;
                 }
             }
