@@ -179,8 +179,7 @@ namespace AT2
             else
             {
                 // Nothing is charged or raised when cash falls short.
-                string notPassed = Loc.Key("ui_notenoughforskill");
-                WindowManager.instance.popUp.Open(notPassed);
+                WindowManager.instance.popUp.Open(Loc.Key("ui_notenoughforskill"));
             }
         }
 

@@ -28,7 +28,7 @@ namespace AT2 {
             if(PlayerData.instance.playerAgent.stars >= actor.stars){
                 actorIcon.UpdateDisplay(actorIndex);
 
-                commissionSlider.maxValue = (float)PlayerData.instance.playerAgent.maxCommission;
+                commissionSlider.maxValue = PlayerData.instance.playerAgent.maxCommission;
                 // Every opening resets the offer to 12% commission and 100 weeks.
                 commissionSlider.value = 12;
                 expiresSlider.value = 100;

@@ -64,7 +64,7 @@ namespace AT2{
 			// Missing real nominees are filled with fake ones drawn from a random culture of the
 			// festival country, so culturesID must not be empty.
 			for(int i=0; i<4; i++){
-				yield return new WaitForSeconds(Mathf.CeilToInt(1));
+				yield return new WaitForSeconds(1);
 
 				if(i < festival.maleRoleNominees.Count){
 					nominees[i].OpenReal(festival.maleRoleNominees[i]);
@@ -74,7 +74,7 @@ namespace AT2{
 				}
 			}
 
-			yield return new WaitForSeconds(Mathf.CeilToInt(2));
+			yield return new WaitForSeconds(2);
 
 			// A winner of -1 means there is no real winner. A random slot from 0 to 3 is copied
 			// onto the winner display, whether that slot is real or fake.
@@ -89,7 +89,7 @@ namespace AT2{
 			}
 
 			// Each category takes 4×1 + 2 + 5 = 11 seconds.
-			yield return new WaitForSeconds(Mathf.CeilToInt(5));
+			yield return new WaitForSeconds(5);
 			yield return true;
 		}
 
@@ -99,7 +99,7 @@ namespace AT2{
 			Country festivalCountry = DataFinder.FindCountry(festival.countryID);
 
 			for(int i=0; i<4; i++){
-				yield return new WaitForSeconds(Mathf.CeilToInt(1));
+				yield return new WaitForSeconds(1);
 				if(i < festival.femaleRoleNominees.Count){
 					nominees[i].OpenReal(festival.femaleRoleNominees[i]);
 				}else{
@@ -108,7 +108,7 @@ namespace AT2{
 				}
 			}
 			
-			yield return new WaitForSeconds(Mathf.CeilToInt(2));
+			yield return new WaitForSeconds(2);
 
 			if(festival.femaleRoleWinner != -1){
 				winner.OpenReal(festival.femaleRoleWinner);
@@ -120,7 +120,7 @@ namespace AT2{
 				winner.OpenPreupdated();
 			}
 
-			yield return new WaitForSeconds(Mathf.CeilToInt(5));
+			yield return new WaitForSeconds(5);
 			yield return true;
 		}
 

@@ -37,7 +37,7 @@ public class GatheringDisplay : MonoBehaviour {
         // duplicates guests.
         DeleteAllIconsInList(iconsToDelete);
         foreach (Guest guest in gathering.guests) {
-            GameObject iconClone = Instantiate(guestIconPrefab, container.transform) as GameObject;
+            GameObject iconClone = Instantiate(guestIconPrefab, container.transform);
             iconClone.GetComponent<GuestIconDisplay>().Open(guest, gathering);
             iconsToDelete.Add(iconClone);
         }

@@ -26,11 +26,10 @@ namespace AT2
         public void UpdateDisplay(string text, int progress)
         {
             // Progress is applied unscaled, so callers must pass values in the slider's own range.
-            loadingBar.value = (float)progress;
+            loadingBar.value = progress;
             loadingText.text = text;
 
-            string tipString = Loc.Key("missing tip");
-            tipsText.text = tipString;
+            tipsText.text = Loc.Key("missing tip");
         }
 
         public void Close()

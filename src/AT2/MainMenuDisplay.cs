@@ -43,9 +43,9 @@ namespace AT2
 
             // The auditions button is shown once a single contacted studio has an
             // auditioningProject other than -1.
-            foreach (int contact in PlayerData.instance.contactsStudios)
+            foreach (int studioIndex in PlayerData.instance.contactsStudios)
             {
-                if (PlayerData.instance.studios[contact].auditioningProject != -1)
+                if (PlayerData.instance.studios[studioIndex].auditioningProject != -1)
                 {
                     auditions = true;
                     break;
@@ -64,10 +64,10 @@ namespace AT2
             // duplicate the roster.
             DeleteAllIconsInList(actorIconsToDelete);
 
-            foreach (int actor in PlayerData.instance.hiredActors)
+            foreach (int actorIndex in PlayerData.instance.hiredActors)
             {
                 GameObject actorIcon = Instantiate(actorIconPrefab, rosterContainer.transform);
-                actorIcon.GetComponent<ActorIconDisplay>().UpdateDisplay(actor);
+                actorIcon.GetComponent<ActorIconDisplay>().UpdateDisplay(actorIndex);
                 actorIconsToDelete.Add(actorIcon);
             }
 

@@ -112,15 +112,15 @@ namespace AT2
         /// </summary>
         public void RandomFirstName()
         {
-            Country countryFinder = DataFinder.FindCountry(playerData.playerAgent.countryID);
-            Culture cultureFinder = DataFinder.FindCulture(countryFinder.culturesID[UnityEngine.Random.Range(0, countryFinder.culturesID.Count)]);
+            Country country = DataFinder.FindCountry(playerData.playerAgent.countryID);
+            Culture culture = DataFinder.FindCulture(country.culturesID[UnityEngine.Random.Range(0, country.culturesID.Count)]);
             if (playerData.playerAgent.gender == "male")
             {
-                playerData.playerAgent.firstName = cultureFinder.maleNames[UnityEngine.Random.Range(0, cultureFinder.maleNames.Count)];
+                playerData.playerAgent.firstName = culture.maleNames[UnityEngine.Random.Range(0, culture.maleNames.Count)];
             }
             else if (playerData.playerAgent.gender == "female")
             {
-                playerData.playerAgent.firstName = cultureFinder.femaleNames[UnityEngine.Random.Range(0, cultureFinder.femaleNames.Count)];
+                playerData.playerAgent.firstName = culture.femaleNames[UnityEngine.Random.Range(0, culture.femaleNames.Count)];
             }
             firstName.text = playerData.playerAgent.firstName;
             CheckIfDone();
@@ -138,9 +138,9 @@ namespace AT2
         /// </summary>
         public void RandomLastName()
         {
-            Country countryFinder = DataFinder.FindCountry(playerData.playerAgent.countryID);
-            Culture cultureFinder = DataFinder.FindCulture(countryFinder.culturesID[UnityEngine.Random.Range(0, countryFinder.culturesID.Count)]);
-            playerData.playerAgent.lastName = cultureFinder.lastNames[UnityEngine.Random.Range(0, cultureFinder.lastNames.Count)];
+            Country country = DataFinder.FindCountry(playerData.playerAgent.countryID);
+            Culture culture = DataFinder.FindCulture(country.culturesID[UnityEngine.Random.Range(0, country.culturesID.Count)]);
+            playerData.playerAgent.lastName = culture.lastNames[UnityEngine.Random.Range(0, culture.lastNames.Count)];
             lastName.text = playerData.playerAgent.lastName;
             CheckIfDone();
         }
@@ -456,10 +456,10 @@ namespace AT2
         public void UpdateCity(string cityID)
         {
             playerData.cityID = cityID;
-            City cityFinder = DataFinder.FindCity(playerData.cityID);
+            City city = DataFinder.FindCity(playerData.cityID);
 
-            playerData.countryID = cityFinder.countryID;
-            playerData.playerAgent.countryID = cityFinder.countryID;
+            playerData.countryID = city.countryID;
+            playerData.playerAgent.countryID = city.countryID;
             // The city title is a localisation key, not display text.
             cityText.text = Loc.Key(DataFinder.FindCity(cityID).title);
             randomFirstNameButton.SetActive(true);

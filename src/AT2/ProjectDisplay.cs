@@ -45,7 +45,7 @@ namespace AT2
       // The localized genre is shown in the subGenre field, and the genre field is left blank.
       genre.text = "";
 
-      scriptStars.value = (float)project.script;
+      scriptStars.value = project.script;
       weeks.text = project.weeks + " " + Loc.Key("ui_weeks");
 
       directorIcon.UpdateDisplay(project.directorIndex);

@@ -92,8 +92,7 @@ namespace AT2
             DeleteAllIcons(rolesToDelete);
             foreach (int roleIndex in project.roles) {
                 GameObject role = Instantiate(roleSummaryPrefab, roleContainer.transform);
-                RoleSummaryDisplay summaryDisplay = role.GetComponent<RoleSummaryDisplay>();
-                summaryDisplay.UpdateDisplay(roleIndex);
+                role.GetComponent<RoleSummaryDisplay>().UpdateDisplay(roleIndex);
                 rolesToDelete.Add(role);
             }
         }
@@ -102,8 +101,8 @@ namespace AT2
         {
             // An empty list skips both the destroy loop and Clear.
             if (iconsToDelete.Count > 0) {
-                foreach (GameObject playerToDelete in iconsToDelete) {
-                    Destroy(playerToDelete.gameObject);
+                foreach (GameObject iconToDelete in iconsToDelete) {
+                    Destroy(iconToDelete.gameObject);
                 }                
                 iconsToDelete.Clear();
             }
