@@ -4,23 +4,21 @@ using UnityEngine.UI;
 using TMPro;
 using QuateNix;
 
-using SF = UnityEngine.SerializeField;
-
 namespace AT2
 {
     public class CitySelection : MonoBehaviour
     {
-        [SF] public PlayerCreatorDisplay playerCreation;
-        [SF] public List<Button> citiesList; // Contains the city UI elements
+        [SerializeField] public PlayerCreatorDisplay playerCreation;
+        [SerializeField] public List<Button> citiesList; // Contains the city UI elements
 
-        [SF] public GameObject citySheet;
-        [SF] public TextMeshProUGUI cityTitle;
-        [SF] public TextMeshProUGUI cityDescription;
-        [SF] public Slider difficulty;
-        [SF] public TextMeshProUGUI formats;
-        [SF] public TextMeshProUGUI favgenre;
-        [SF] public Slider stars;
-        [SF] public GameObject completed;
+        [SerializeField] public GameObject citySheet;
+        [SerializeField] public TextMeshProUGUI cityTitle;
+        [SerializeField] public TextMeshProUGUI cityDescription;
+        [SerializeField] public Slider difficulty;
+        [SerializeField] public TextMeshProUGUI formats;
+        [SerializeField] public TextMeshProUGUI favgenre;
+        [SerializeField] public Slider stars;
+        [SerializeField] public GameObject completed;
         public string selectedCity; // Using ID so it's easy to retrieve when necessary
 
         /// <summary>
@@ -40,7 +38,7 @@ namespace AT2
             // hidden.
             foreach (Button button in citiesList) {
                 string cityID = button.gameObject.name;
-                if (DataManager.dataContainer.cities.Exists(City => City.id == cityID)) { // If the city exists in our list, we allow it
+                if (DataManager.dataContainer.cities.Exists(x => x.id == cityID)) { // If the city exists in our list, we allow it
                     button.gameObject.SetActive(true);
                     City cityData = DataFinder.FindCity(cityID);
                     // If the pack it's not in the list of PlayerPrefs, we create one
@@ -58,7 +56,7 @@ namespace AT2
 
         public void OpenCity(string cityID)
         {
-            City city = DataManager.dataContainer.cities.Find(City => City.id == cityID);
+            City city = DataManager.dataContainer.cities.Find(x => x.id == cityID);
 
             // The completion flag is stored under the city ID, and 1 means completed. A missing
             // key reads as 0, so it shows as not completed.

@@ -4,44 +4,42 @@ using TMPro;
 using UnityEngine.UI;
 using QuateNix;
 
-using SF = UnityEngine.SerializeField;
-
 namespace AT2
 {
     /// <summary>
-    /// Role detail panel. SF is an alias for UnityEngine.SerializeField, so these references are
-    /// assigned in the Inspector.
+    /// Role detail panel. Its fields are serialized, so these references are assigned in the
+    /// Inspector.
     /// </summary>
     public class RoleDisplay : MonoBehaviour
     {
-        [SF] public int roleIndex;
-        [SF] public List<int> auditionedActorsIndex;
+        [SerializeField] public int roleIndex;
+        [SerializeField] public List<int> auditionedActorsIndex;
 
         // General
-        [SF] public TextMeshProUGUI firstName;
-        [SF] public TextMeshProUGUI gender;
-        [SF] public TextMeshProUGUI minAge;
-        [SF] public TextMeshProUGUI maxAge;
-        [SF] public Slider minMaxStars;
+        [SerializeField] public TextMeshProUGUI firstName;
+        [SerializeField] public TextMeshProUGUI gender;
+        [SerializeField] public TextMeshProUGUI minAge;
+        [SerializeField] public TextMeshProUGUI maxAge;
+        [SerializeField] public Slider minMaxStars;
 
         /// <summary>
         /// One highlight per skill ID the game uses: singing, dancing, riding, combat, accents.
         /// </summary>
-        [SF] public SelectedHighlight skillSinging;
-        [SF] public SelectedHighlight skillDancing;
-        [SF] public SelectedHighlight skillRiding;
-        [SF] public SelectedHighlight skillCombat;
-        [SF] public SelectedHighlight skillAccents;
+        [SerializeField] public SelectedHighlight skillSinging;
+        [SerializeField] public SelectedHighlight skillDancing;
+        [SerializeField] public SelectedHighlight skillRiding;
+        [SerializeField] public SelectedHighlight skillCombat;
+        [SerializeField] public SelectedHighlight skillAccents;
 
-        [SF] public TextMeshProUGUI roleType;
+        [SerializeField] public TextMeshProUGUI roleType;
 
         // Screen Details
-        [SF] public TextMeshProUGUI totalWeeks;
+        [SerializeField] public TextMeshProUGUI totalWeeks;
 
         // Salary Details
-        [SF] public TextMeshProUGUI salary;
+        [SerializeField] public TextMeshProUGUI salary;
 
-        [SF] public GameObject availableActors;
+        [SerializeField] public GameObject availableActors;
 
         public void Open(int roleIndex)
         {

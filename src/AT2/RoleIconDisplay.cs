@@ -3,8 +3,6 @@ using TMPro;
 using UnityEngine.UI;
 using QuateNix;
 
-using SF = UnityEngine.SerializeField;
-
 namespace AT2
 {
     /// <summary>
@@ -12,32 +10,32 @@ namespace AT2
     /// </summary>
     public class RoleIconDisplay : MonoBehaviour
     {
-        [SF] public Role role;
+        [SerializeField] public Role role;
 
         // General
-        [SF] public TextMeshProUGUI firstName;
-        [SF] public GameObject male;
-        [SF] public GameObject female;
-        [SF] public TextMeshProUGUI ageRange;
-        [SF] public Slider minStars;
-        [SF] public Slider maxStars;
+        [SerializeField] public TextMeshProUGUI firstName;
+        [SerializeField] public GameObject male;
+        [SerializeField] public GameObject female;
+        [SerializeField] public TextMeshProUGUI ageRange;
+        [SerializeField] public Slider minStars;
+        [SerializeField] public Slider maxStars;
 
-        [SF] public GameObject singing;
-        [SF] public GameObject dancing;
-        [SF] public GameObject riding;
-        [SF] public GameObject combat;
-        [SF] public GameObject accents;
+        [SerializeField] public GameObject singing;
+        [SerializeField] public GameObject dancing;
+        [SerializeField] public GameObject riding;
+        [SerializeField] public GameObject combat;
+        [SerializeField] public GameObject accents;
 
-        [SF] public TextMeshProUGUI roleType;
+        [SerializeField] public TextMeshProUGUI roleType;
 
         // Sub-objects  
-        [SF] public ActorIconDisplay actorIcon;
-        [SF] public GameObject chancesObject;
-        [SF] public GameObject auditioning;
-        [SF] public TextMeshProUGUI chancesText;
-        [SF] public GameObject addActorButton;
-        [SF] public GameObject starred;
-        [SF] public GameObject removeActorButton ;
+        [SerializeField] public ActorIconDisplay actorIcon;
+        [SerializeField] public GameObject chancesObject;
+        [SerializeField] public GameObject auditioning;
+        [SerializeField] public TextMeshProUGUI chancesText;
+        [SerializeField] public GameObject addActorButton;
+        [SerializeField] public GameObject starred;
+        [SerializeField] public GameObject removeActorButton ;
 
 
         public void Open(int roleIndex, bool full = true)

@@ -3,25 +3,23 @@ using TMPro;
 using UnityEngine.UI;
 using QuateNix;
 
-using SF = UnityEngine.SerializeField;
-
 namespace AT2
 {
     public class SalaryNegotiationDisplay : MonoBehaviour
     {
-        [SF] public Actor actor;
-        [SF] public Role role;
-        [SF] public string formatID;
+        [SerializeField] public Actor actor;
+        [SerializeField] public Role role;
+        [SerializeField] public string formatID;
 
-        [SF] public int baseSalary;
-        [SF] public Slider salarySlider;
-        [SF] public TextMeshProUGUI salary;
-        [SF] public Slider residualsSlider;
-        [SF] public TextMeshProUGUI residuals;
-        [SF] public TextMeshProUGUI commission;
+        [SerializeField] public int baseSalary;
+        [SerializeField] public Slider salarySlider;
+        [SerializeField] public TextMeshProUGUI salary;
+        [SerializeField] public Slider residualsSlider;
+        [SerializeField] public TextMeshProUGUI residuals;
+        [SerializeField] public TextMeshProUGUI commission;
 
-        [SF] public Image statusBG;
-        [SF] public TextMeshProUGUI statusText;
+        [SerializeField] public Image statusBG;
+        [SerializeField] public TextMeshProUGUI statusText;
 
         public void OpenDisplay(int actorIndex, int roleIndex)
         {

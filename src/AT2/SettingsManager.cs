@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using SF = UnityEngine.SerializeField;
-
 using QuateNix;
 
 
