@@ -185,7 +185,7 @@ public class AgencyAndOptionsTests
         Assert.Equal(5, PlayerPrefs.GetInt("NA"));
         Assert.False(TutorialManager.instance.tutorialScreens[0].activeSelf);
         Assert.True(cheats.skiploading);
-        Assert.True(TestManager.instace.dilemmaTesting);
+        Assert.True(TestManager.instance.dilemmaTesting);
 
         GameRun.Do("Cheats SeeAllActors");
         Assert.Equal(PlayerData.instance.actors.Count, cheats.container.transform.childCount);
@@ -203,7 +203,7 @@ public class AgencyAndOptionsTests
     public void DisplayTestShowsTheAuditioningStudiosAgainOnEachCall()
     {
         GameRun.NewCareer();
-        TestManager test = TestManager.instace;
+        TestManager test = TestManager.instance;
         GameRun.Do("Cheats ContactRandomStudio", "Cheats GenerateNewProject");
         int auditioning = PlayerData.instance.studios.Count(s => s.auditioningProject != -1);
         Assert.True(auditioning > 0);

@@ -171,11 +171,11 @@ namespace AT2
         {
             DestroyAllObjects();
 
-            foreach (AT2.Director actor in PlayerData.instance.directors)
+            foreach (AT2.Director director in PlayerData.instance.directors)
             {
                 GameObject go = Instantiate(directorIconPrefab, container.transform);
 
-                go.GetComponent<DirectorIconDisplay>().UpdateDisplay(actor.index);
+                go.GetComponent<DirectorIconDisplay>().UpdateDisplay(director.index);
                 objectsToDelete.Add(go);
             }
 
@@ -199,7 +199,7 @@ namespace AT2
 
         public void DilemmaTesting(bool onOff)
         {
-            TestManager.instace.dilemmaTesting = onOff;
+            TestManager.instance.dilemmaTesting = onOff;
         }
 
         /// <summary>

@@ -228,7 +228,7 @@ namespace AT2
             // Testing with dilemma testing on skips the chance roll. Otherwise, a roll above
             // chances (0 to 99) discards the result. Example: with chances 30, rolls 31 to 99 give
             // an empty Dilemma, about 69% of the time.
-            if ((!TestManager.instace.testing && !TestManager.instace.cheats) || !TestManager.instace.dilemmaTesting)
+            if ((!TestManager.instance.testing && !TestManager.instance.cheats) || !TestManager.instance.dilemmaTesting)
             {
                 if (UnityEngine.Random.Range(0, 100) > generated.chances)
                 {
@@ -236,7 +236,7 @@ namespace AT2
                 }
             }
             Debug.Log(generated.id);
-            TestManager.instace.NextTurnDebugText("Selected R Dilemma : " + generated.id);
+            TestManager.instance.NextTurnDebugText("Selected R Dilemma : " + generated.id);
             return generated;
         }
 
@@ -271,7 +271,7 @@ namespace AT2
                     int random = UnityEngine.Random.Range(0, 99);
                     // && binds tighter than ||. The roll is skipped only when dilemma testing is
                     // on together with testing or cheats.
-                    if ((TestManager.instace.testing || TestManager.instace.cheats) && TestManager.instace.dilemmaTesting || random < testDilemma.chances)
+                    if ((TestManager.instance.testing || TestManager.instance.cheats) && TestManager.instance.dilemmaTesting || random < testDilemma.chances)
                     {
                         
                         // Passing -1 checks the general conditions with no target. conditions1 is

@@ -14,7 +14,7 @@ namespace AT2
         /// <summary>
         /// Set in Start, so it is null before this component has started.
         /// </summary>
-        public static TestManager instace;
+        public static TestManager instance;
 
         public bool testing;
         public bool cheats;
@@ -39,7 +39,7 @@ namespace AT2
 
         void Start()
         {
-            instace = this;
+            instance = this;
 
             Debug.developerConsoleVisible = testing;
             versionNumber.SetActive(testing);
