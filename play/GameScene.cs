@@ -1,5 +1,5 @@
-// The start's scene: builds the objects the missing Unity scene file would hold, as DESIGN.md
-// lays out, then lets the stand-in run Awake on every component and then Start.
+// The start's scene: builds the objects the missing Unity scene file would hold, then lets the
+// stand-in run Awake on every component and then Start.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

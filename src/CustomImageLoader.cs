@@ -61,8 +61,7 @@ public class CustomImageLoader : MonoBehaviour
                 tex.LoadImage(data);
 
                 // must create a sprite from the texture
-                Vector2 v = new Vector2(0.5f,0.5f);
-                Sprite changeImg = Sprite.Create(tex, new Rect(0f, 0f, (float)tex.width, (float)tex.height), v, 100f);
+                Sprite changeImg = Sprite.Create(tex, new Rect(0f, 0f, tex.width, tex.height), new Vector2(0.5f,0.5f), 100f);
 
                 // The name must equal customImage, because AvatarDisplay finds these sprites by
                 // name.

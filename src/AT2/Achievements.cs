@@ -7,9 +7,7 @@ namespace AT2
     {
         public static void TriggerAchievement(string achievement)
         {
-            bool steam = Manager.instance.steamBuild;
-            
-            if (steam)
+            if (Manager.instance.steamBuild)
             {
 #if STEAM_BUILD
                 if (!SteamManager.Initialized) { return; }

@@ -12,8 +12,6 @@ namespace AT2{
         public Image background;
         public void UpdateDisplay() {
             if (greenToRed) {
-                // stepIndex is computed but not used in this branch.
-                int stepIndex = Mathf.FloorToInt(selfSlider.value * 0.05f);
                 double percentage = selfSlider.value * 0.01f;
                 Byte G = 255; Byte R = 255;
                 // Values 0–50 go red to yellow by raising R; 50–100 go yellow to green or red by
@@ -29,7 +27,6 @@ namespace AT2{
                 }
                 background.color = new Color32(R,G,0,255);
             } else if(redToGreen) {
-                int stepIndex = Mathf.FloorToInt(selfSlider.value * 0.05f);
                 double percentage = selfSlider.value * 0.01f;
                 Byte R = 255; Byte G = 255;
                 if (percentage < 0.5) {

@@ -35,9 +35,7 @@ namespace AT2
 			foreach (string pack in PlayerData.instance.usedPacks)
 			{
 				packLog += pack + ", ";
-				string _event = "pack_loaded";
-				Dictionary<string, object> _param = new Dictionary<string, object> { { "pack_name", pack } };
-				Analytics.CustomEvent(_event, _param);
+				Analytics.CustomEvent("pack_loaded", new Dictionary<string, object> { { "pack_name", pack } });
 			}
 			Debug.Log(packLog);
 			

@@ -93,8 +93,7 @@ namespace AT2
 
         public void Test()
         {
-            GameObject obj = transform.gameObject;
-            TestManager test = obj.GetComponent<TestManager>();
+            TestManager test = transform.gameObject.GetComponent<TestManager>();
             test.TestStart();
         }
         

@@ -727,8 +727,7 @@ public class StudioGenerator
             logo.sprite = LogoData.instance.logos[studio.logoIndex];
             logo.color = LogoData.instance.colors[studio.logoColorIndex];
 
-            Format f = DataFinder.FindFormat(studio.favFormat);
-            format.text = Loc.Key(f.title);
+            format.text = Loc.Key(DataFinder.FindFormat(studio.favFormat).title);
 
             stars.value = studio.stars;
         }

@@ -46,7 +46,7 @@ namespace AT2
                 City city = DataFinder.FindCity(PlayerData.instance.cityID);
                 // Caps every generated actor, director and studio; with maxStars 30, only the 10,
                 // 20 and 30 star tiers are created.
-                int maxStarts = city.maxStars;
+                int maxStars = city.maxStars;
 
                 // Create calendars
                 for (int i = 0; i < 48; i++)
@@ -92,7 +92,7 @@ namespace AT2
                     for (int i = 0; i < qtyActors; i++)
                     {
                         int amountStars = stars * 10;
-                        if (amountStars <= maxStarts)
+                        if (amountStars <= maxStars)
                         {
                             ActorGenerator.CreateNew(amountStars);
                         }
@@ -118,7 +118,7 @@ namespace AT2
                     for (int i = 0; i < qtyDirectors; i++)
                     {
                         int amountStars = stars * 10;
-                        if (amountStars <= maxStarts)
+                        if (amountStars <= maxStars)
                         {
                             DirectorGenerator.CreateNew(amountStars);
                         }
@@ -148,7 +148,7 @@ namespace AT2
                         for (int i = 0; i < qtyStudios; i++)
                         {
                             int amountStars = stars * 10;
-                            if (amountStars <= maxStarts)
+                            if (amountStars <= maxStars)
                             {
                                 StudioGenerator.CreateNew(amountStars, formatID);
                             }
