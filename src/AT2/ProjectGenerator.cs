@@ -93,7 +93,7 @@ namespace AT2
           
           // The director must be free and within ±10 of the studio's stars, inclusive. A studio at
           // 40 accepts directors from 30 to 50.
-          if ( director.currentProjectIndex == -1 && director.stars >= studioChosen.stars - 10 && director.stars >= studioChosen.stars - 10 && director.stars <= studioChosen.stars + 10 )
+          if ( director.currentProjectIndex == -1 && director.stars >= studioChosen.stars - 10 && director.stars <= studioChosen.stars + 10 )
           { 
             directorIndex = director.index;
             break;
